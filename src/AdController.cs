@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AdController : MonoBehaviour {
+    
+    private void Start()
+    {
+    }
+
+    void Update ()
+	{
+	        
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class CreditPerSecondRate : Feature
+{
+    public float bonusPerLevel;
+    public float totalBonus;
+
+    public override void RecalculateStats()
+    {
+        float tmp = totalBonus;
+
+        totalBonus = bonusPerLevel * level;
+        GameController.instance.InreaseCreditPerSecondAmountRate(tmp, totalBonus);
+
+
+        if (level > 0)
+        {
+            description = description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>"  + NumberFormater.FormatPercent(totalBonus) + "</b>";
+            nextBonus = NumberFormater.FormatPercent(bonusPerLevel);
+        }
+        else
+        {
+            description = description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatPercent(bonusPerLevel) + "</b>";
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour
+{
+    void Start ()
+    {
+	}
+
+    void Update ()
+    {
+		
+	}
+}

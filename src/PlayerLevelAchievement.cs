@@ -1,0 +1,42 @@
+using UnityEngine;
+
+
+public class PlayerLevelAchievement : Achievement
+{
+    public float [] playerLevel;
+
+
+    void Start()
+    {
+        OnStart();
+    }
+
+    void Update()
+    {
+        if(GameState.instance.playerLevel >= playerLevel[GameState.instance.achievementState[id].level])
+        {
+            if(upgradeAvailable == false)
+            {
+                upgradeAvailable = true;
+                requirementAchievement = LocalizationText.GetText("upgrade_ready");
+                Menu achivMenu = UiController.instance.menuDict[6].GetComponent<Menu>();
+                achivMenu.ReView();
+            }
+          
+        }
+        else
+        {
+            if(upgradeAvailable == true)
+            {
+                upgradeAvailable = false;
+                requirementAchievement = GameState.instance.playerLevel.ToString() + "/" + playerLevel[GameState.instance.achievementState[id].level].ToString();
+            }
+           
+        }
+        if (upgradeAvailable == false)
+        {
+            requirementAchievement = GameState.instance.playerLevel.ToString() + "/" + playerLevel[GameState.instance.achievementState[id].level].ToString();
+        }
+
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class ShardCollected : Achievement
+{
+    public float[] shardCollected;
+
+    void Start()
+    {
+        OnStart();
+    }
+
+    void Update()
+    {
+        if(GameState.instance.shardCollected >= shardCollected[GameState.instance.achievementState[id].level])
+        {
+            if(upgradeAvailable == false)
+            {
+                upgradeAvailable = true;
+                requirementAchievement = LocalizationText.GetText("upgrade_ready");
+                Menu achivMenu = UiController.instance.menuDict[6].GetComponent<Menu>();
+                achivMenu.ReView();
+            }
+            
+        }
+        else
+        {
+            if(upgradeAvailable == true)
+            {
+                upgradeAvailable = false;            
+                requirementAchievement = GameState.instance.shardCollected.ToString() + "/" + 
+                                          shardCollected[GameState.instance.achievementState[id].level].ToString();
+            }
+        }
+        if (upgradeAvailable == false)
+        {
+            requirementAchievement = GameState.instance.shardCollected.ToString() + "/" +
+                                          shardCollected[GameState.instance.achievementState[id].level].ToString();
+        }
+
+    }
+}
