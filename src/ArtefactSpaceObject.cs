@@ -14,6 +14,7 @@ public class ArtefactSpaceObject: SpaceObject
     {
         GameState.instance.artefactParts += artefactPartsAmount;
         GameState.instance.totalArtefactParts += artefactPartsAmount;
+        GameState.instance.totalArtefacts++;
         LocationController.instance.activeShards.Remove(gameObject);
         LocationController.instance.artefact = null;
         LocationController.instance.artefactActive = false;

@@ -72,7 +72,7 @@ public class BlackHoleLoc : Location
             LocationController.instance.activePlanets.Add(enemyToSpawn);
             LocationController.instance.mainTarget = enemyToSpawn;
             Planet currentPlanetScript = enemyToSpawn.GetComponent<Planet>();
-            currentPlanetScript.maxHP = (baseHP * (LocationController.instance.currentLocation / 100));
+            currentPlanetScript.maxHP = (baseHP * (LocationController.instance.currentLocation / 100f));
             // The credit value is a twentieth of the health plus one, so 2000 HP gives 101.
             currentPlanetScript.planetCreditValue = currentPlanetScript.maxHP / 20f + 1;
             currentPlanetScript.nameToShow = nameList[Random.Range(0, nameList.Count)];

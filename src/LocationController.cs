@@ -49,6 +49,10 @@ public class LocationController : MonoBehaviour {
             if(instance.locationsDict[instance.currentLocation].currentLevel == GameState.instance.locationState[instance.currentLocation].playerMaxLevel)
             {
                 GameState.instance.locationState[instance.currentLocation].playerMaxLevel++;
+                if (instance.currentLocation == 0 && GameState.instance.highestZone < instance.locationsDict[0].currentLevel)
+                {
+                    GameState.instance.highestZone = instance.locationsDict[0].currentLevel;
+                }
                 instance.locationsDict[currentLocation].OnExplosion();
                 LevelController.instance.increaseXP(LevelController.instance.baseSpaceObjectExp * instance.locationsDict[instance.currentLocation].currentLevel);
             }

@@ -31,7 +31,7 @@ public class LocationWindow : Menu {
 
             GameObject findeText3 = window.Value.transform.Find("Level").gameObject;
             Text textLevel = findeText3.GetComponent<Text>();
-            textLevel.text = GameState.instance.locationState[window.Key].maxLevel.ToString();      
+            textLevel.text = GameState.instance.locationState[window.Key].playerMaxLevel.ToString();      
 
         }
 

@@ -1,0 +1,98 @@
+// The rules of the game's own helper classes: number formats, texts, saves and the object pool.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class PartsTests
+{
+    [Fact]
+    public void FormatNumberAndPercentAtEachStep()
+    {
+        Assert.Equal("9.46", NumberFormater.FormatNumber(9.456));
+        Assert.Equal("950", NumberFormater.FormatNumber(950));
+        Assert.Equal("1.23K", NumberFormater.FormatNumber(1234));
+        Assert.Equal("1.5M", NumberFormater.FormatNumber(1500000));
+        Assert.Equal("2B", NumberFormater.FormatNumber(2e9));
+        Assert.Equal("3.1T", NumberFormater.FormatNumber(3.1e12));
+        Assert.Equal("-1.2K", NumberFormater.FormatNumber(-1200));
+        Assert.Equal("5%", NumberFormater.FormatPercent(0.05f));
+        Assert.Equal("12.5%", NumberFormater.FormatPercent(0.125f));
+    }
+
+    [Fact]
+    public void TextsInEnglishAndRussianWithFallback()
+    {
+        LocalizationText.SetLanguage("RU");
+        Assert.Equal("Играть", LocalizationText.GetText("play"));
+        LocalizationText.SetLanguage("EN");
+        Assert.Equal("Play", LocalizationText.GetText("play"));
+        LocalizationText.SetLanguage("DE");
+        Assert.Equal("Leaderboard", LocalizationText.GetText("leaderboard"));
+        LocalizationText.SetLanguage(null);
+        Assert.Equal("Play", LocalizationText.GetText("play"));
+        Assert.Equal("no_such_key", LocalizationText.GetText("no_such_key"));
+    }
+
+    [Fact]
+    public void SaveThenLoadBringsBackFieldsEntriesAndDates()
+    {
+        Play.Fountain();
+        GameState state = GameState.instance;
+        SaveLoad.loadGameState();
+        Assert.Equal(0, state.creditTotal);
+        DateTime played = new DateTime(2026, 1, 2, 3, 4, 5);
+        state.creditTotal = 123.5;
+        state.language = "RU";
+        state.lastPlayed = played;
+        state.lastRewardAd = played.AddDays(1);
+        state.buildingsState[1].numberBuild = 4;
+        state.skillsState[2].level = 3;
+        state.locationState[0].playerMaxLevel = 17;
+        state.artefactState[1].artefactLevel = 2;
+        SaveLoad.saveGameState();
+        state.creditTotal = 0;
+        state.language = "EN";
+        state.lastPlayed = DateTime.MinValue;
+        state.lastRewardAd = DateTime.MinValue;
+        state.buildingsState[1].numberBuild = 0;
+        state.skillsState[2].level = 0;
+        state.locationState[0].playerMaxLevel = 1;
+        state.artefactState[1].artefactLevel = 0;
+        SaveLoad.loadGameState();
+        Assert.Equal(123.5, state.creditTotal);
+        Assert.Equal("RU", state.language);
+        Assert.Equal(played, state.lastPlayed);
+        Assert.Equal(played.AddDays(1), state.lastRewardAd);
+        Assert.Equal(4, state.buildingsState[1].numberBuild);
+        Assert.Equal(3, state.skillsState[2].level);
+        Assert.Equal(17, state.locationState[0].playerMaxLevel);
+        Assert.Equal(2, state.artefactState[1].artefactLevel);
+        Assert.Equal(3, state.buildingsState.Count);
+        File.Delete(Play.SaveFile);
+        state.creditTotal = 9;
+        SaveLoad.loadGameState();
+        Assert.Equal(9, state.creditTotal);
+    }
+
+    [Fact]
+    public void PoolReusesDespawnedCopyAndInstantiatesWhenNoneIsFree()
+    {
+        Play.Fountain();
+        GameObject prefab = UiController.instance.clickAmountShown;
+        GameObject first = ObjectPool.Spawn(prefab, new Vector3(1, 2, 0), Quaternion.identity);
+        GameObject second = ObjectPool.Spawn(prefab, Vector3.zero, Quaternion.identity);
+        Assert.NotSame(first, second);
+        Assert.Equal(1, first.transform.position.x);
+        ObjectPool.Despawn(first);
+        Assert.False(first.activeSelf);
+        GameObject again = ObjectPool.Spawn(prefab, new Vector3(5, 6, 0), Quaternion.identity);
+        Assert.Same(first, again);
+        Assert.True(again.activeSelf);
+        Assert.Equal(5, again.transform.position.x);
+        GameObject other = new GameObject("not pooled");
+        ObjectPool.Despawn(other);
+        Host.Frame();
+        Assert.True(other == null);
+    }
+}
