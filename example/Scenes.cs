@@ -211,7 +211,7 @@ public static class Scenes
         MakeModule<ShardsNumber>(game, 7, 40).bonusPerLevel = 1;
         ShardRoot root = MakeModule<ShardRoot>(game, 8, 45);
         root.abilityID = 3;
-        root.bonusPerLevel = 3;
+        root.bonusPerLevel = 2;
         root.baseCost = 25;
         root.costPerlevel = 5;
 
@@ -278,7 +278,7 @@ public static class Scenes
     {
         LocationController controller = Add<LocationController>("LocationController", null);
         controller.locations = Obj("Locations", controller.gameObject);
-        controller.delaySpawn = 3;
+        controller.delaySpawn = 5;
         controller.galaxyNames = new TextAsset("Milky Way;Andromeda;Triangulum");
 
         GameObject[] shards = new GameObject[3];
@@ -359,8 +359,8 @@ public static class Scenes
         planet.shard = shards;
         planet.artefactParts = new[] { piece };
         planet.explosionAnimation = Add<GAFBakedMovieClip>("Explosion", planet.gameObject);
-        planet.minShardAmount = 2;
-        planet.maxShardAmount = 5;
+        planet.minShardAmount = 3;
+        planet.maxShardAmount = 6;
         planet.shardProbability = new float[] { 0, 50, 80, 100 };
         planet.artefactProbability = 0.3f;
         planet.baseArtefactAmount = 2;

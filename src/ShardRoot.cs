@@ -46,6 +46,7 @@ public class ShardRoot : Ability
             foreach (GameObject shard in LocationController.instance.activeShards)
             {                
                 Shard actualShard = shard.GetComponent<Shard>();
+                if (actualShard == null) continue;
                 actualShard.Freeze();
             }
         }
@@ -55,6 +56,7 @@ public class ShardRoot : Ability
             foreach (GameObject shard in LocationController.instance.activeShards)
             {
                 Shard actualShard = shard.GetComponent<Shard>();
+                if (actualShard == null) continue;
                 actualShard.UnFreeze();
             }
             ShipController.instance.animations[8].stopAnimation();

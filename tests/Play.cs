@@ -1,7 +1,6 @@
 // Starts the scenes the way the example does, each test in a fresh engine and data folder.
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,12 +14,13 @@ static class Play
     {
         Host.Reset();
         DataPath = Path.Combine(Path.GetTempPath(), "space-mining-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(DataPath);
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
         UnityEngine.Random.InitState(7);
         LocalizationText.SetLanguage("EN");
         Scenes.Register();
         Host.LoadScene(scene);
-        Host.Frame();
+        Host.Run(0.2f);
     }
 
     public static void Fountain() => Start(1);
@@ -49,8 +49,12 @@ static class Play
 
     public static bool Shows(string path) => Host.Find(path) != null;
 
-    public static string Text(string path) => Host.Screen().Split('\n').Select(l => l.TrimEnd('\r'))
-        .FirstOrDefault(l => l.StartsWith(path + ": "))?.Substring(path.Length + 2);
+    /// <summary>The text shown by the active object at the path, or null.</summary>
+    public static string Text(string path)
+    {
+        GameObject go = Host.Find(path);
+        return go?.GetComponent<UnityEngine.UI.Text>()?.text ?? go?.GetComponent<TMPro.TextMeshProUGUI>()?.text;
+    }
 
     public static void NoErrors() => Assert.Empty(Host.Errors);
 }
