@@ -1,0 +1,124 @@
+// The rules the jobs rest on: the galaxy's pools, HP and value by level, prices, the boss
+// countdown, idle credits and skill points.
+using System;
+using UnityEngine;
+using Xunit;
+
+public class RuleTests
+{
+    [Fact]
+    public void GalaxyPicksPoolByLevelBandSunAndBlackHole()
+    {
+        Play.Fountain();
+        int[,] cases = { { 1, 2 }, { 4, 2 }, { 5, 3 }, { 8, 3 }, { 9, 4 }, { 13, 5 }, { 17, 6 }, { 19, 6 }, { 20, 7 }, { 21, 2 }, { 100, 8 }, { 120, 7 }, { 200, 8 } };
+        for (int i = 0; i < cases.GetLength(0); i++)
+        {
+            GameState.instance.locationState[0].playerMaxLevel = cases[i, 0];
+            Play.Galaxy.currentLevel = cases[i, 0];
+            LocationController.instance.InvokeSpaceObject();
+            Assert.Equal(cases[i, 1], Play.Galaxy.locationToUse);
+            Assert.Same(LocationController.instance.locationsDict[cases[i, 1]].transform, Play.Target.transform.parent);
+        }
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void HitPointsAndCreditValueGrowWithLevel()
+    {
+        Play.Fountain();
+        Assert.Equal(3, Play.Target.maxHP);
+        Assert.Equal(1.15, Play.Target.planetCreditValue, 5);
+        int[] levels = { 5, 20, 100 };
+        double[] hp = { 9, Mathf.Round(30 * Mathf.Pow(1.3f, 19)), Mathf.Round(75 * Mathf.Pow(1.3f, 99)) };
+        for (int i = 0; i < levels.Length; i++)
+        {
+            GameState.instance.locationState[0].playerMaxLevel = levels[i];
+            Play.Galaxy.currentLevel = levels[i];
+            LocationController.instance.InvokeSpaceObject();
+            Assert.Equal(hp[i], Play.Target.maxHP);
+            Assert.Equal(hp[i], Play.Target.currentHP);
+            Assert.Equal(hp[i] / 20f + 1, Play.Target.planetCreditValue, 5);
+        }
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void PricesRiseWithEachPurchase()
+    {
+        Play.Fountain();
+        GameState.instance.buildingsState[0].numberBuild = 2;
+        GameState.instance.shipModuleState[0].moduleLevel = 2;
+        GameState.instance.shipModuleState[1].moduleLevel = 3;
+        GameState.instance.artefactState[2].artefactLevel = 2;
+        GameController.instance.RecalculateStats();
+        Assert.Equal(3 * 1.21, GameController.instance.buildingsDict[0].GetComponent<Building>().currentPrice, 4);
+        Assert.Equal(409, GameController.instance.shipModuleDict[0].GetComponent<ShipModule>().currentPrice);
+        Assert.Equal(100, GameController.instance.shipModuleDict[1].GetComponent<ShipModule>().currentPrice, 3);
+        Assert.Equal(6, GameController.instance.artefactDict[2].GetComponent<Artefact>().currentPrice);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void BossCountdownTimesOutAfterItsTimePlusBonus()
+    {
+        Play.Fountain();
+        GameState.instance.skillsState[1].level = 2;
+        GameController.instance.RecalculateStats();
+        GameState.instance.locationState[0].playerMaxLevel = 20;
+        Play.Galaxy.currentLevel = 20;
+        LocationController.instance.InvokeSpaceObject();
+        Assert.Equal(40, Play.Galaxy.timeTotal);
+        Host.Run(39);
+        Assert.Equal(20, Play.Galaxy.currentLevel);
+        Assert.False(Play.Shows("Canvas/InfoWindow"));
+        Host.Run(1.5f);
+        Assert.Equal(19, Play.Galaxy.currentLevel);
+        Assert.False(Play.Shows("Canvas/TimeLeft"));
+        Assert.Equal(LocalizationText.GetText("info_window_3"), Play.Text("Canvas/InfoWindow/Text"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void IdleCreditsAreCappedAndNeedIncome()
+    {
+        Play.Fountain();
+        GameState.instance.buildingsState[1].numberBuild = 1;
+        GameState.instance.lastPlayed = DateTime.Now.AddHours(-5);
+        SaveLoad.saveGameState();
+        Host.LoadScene(1);
+        Host.Frame();
+        Assert.Equal(3600, IdleFarming.instance.idleCredits);
+        Assert.True(Play.Shows("Canvas/IdleGold"));
+
+        GameState.instance.buildingsState[1].numberBuild = 0;
+        GameState.instance.lastPlayed = DateTime.Now.AddHours(-5);
+        SaveLoad.saveGameState();
+        Host.LoadScene(1);
+        Host.Frame();
+        Assert.Equal(0, IdleFarming.instance.idleCredits);
+        Assert.False(Play.Shows("Canvas/IdleGold"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void SkillPointNeedsLevelRoomAndPoints()
+    {
+        Play.Fountain();
+        GameState state = GameState.instance;
+        state.playerLevel = 1;
+        state.skillPoint = 1;
+        GameController.instance.AllocateSkillPoint(2);
+        Assert.Equal(0, state.skillsState[2].level);
+        state.skillsState[0].level = 5;
+        GameController.instance.AllocateSkillPoint(0);
+        Assert.Equal(5, state.skillsState[0].level);
+        Assert.Equal(1, state.skillPoint);
+        GameController.instance.AllocateSkillPoint(1);
+        Assert.Equal(1, state.skillsState[1].level);
+        Assert.Equal(0, state.skillPoint);
+        GameController.instance.AllocateSkillPoint(1);
+        Assert.Equal(1, state.skillsState[1].level);
+        Assert.Equal(0, state.skillPoint);
+        Play.NoErrors();
+    }
+}
