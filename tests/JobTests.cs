@@ -474,10 +474,7 @@ public class JobTests
     {
         Play.Fountain();
         GameState.instance.buildingsState[1].numberBuild = 1;
-        GameState.instance.lastPlayed = DateTime.Now.AddMinutes(-30);
-        SaveLoad.saveGameState();
-        Host.LoadScene(1);
-        Host.Frame();
+        Play.ComeBackAfter(TimeSpan.FromMinutes(30));
         Assert.InRange(IdleFarming.instance.idleCredits, 1800, 1802);
         Assert.Equal("1.8K <<sprite=0>", Play.Text("Canvas/IdleGold/Amount"));
         Play.Press("Canvas/IdleGold/Collect");

@@ -81,7 +81,7 @@ public class PartsTests
         Play.Fountain();
         GameObject prefab = UiController.instance.clickAmountShown;
         GameObject first = ObjectPool.Spawn(prefab, new Vector3(1, 2, 0), Quaternion.identity);
-        GameObject second = ObjectPool.Spawn(prefab, Vector3.zero, Quaternion.identity);
+        GameObject second = ObjectPool.Spawn(prefab, new Vector3(0, 0, 0), Quaternion.identity);
         Assert.NotSame(first, second);
         Assert.Equal(1, first.transform.position.x);
         ObjectPool.Despawn(first);

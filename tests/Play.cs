@@ -27,6 +27,15 @@ static class Play
 
     public static string SaveFile => Path.Combine(DataPath, "save.dat");
 
+    /// <summary>Saves as if the game was last played that long ago, then starts the game again.</summary>
+    public static void ComeBackAfter(TimeSpan away)
+    {
+        GameState.instance.lastPlayed = DateTime.Now - away;
+        SaveLoad.saveGameState();
+        Host.LoadScene(1);
+        Host.Frame();
+    }
+
     public static Planet Target => LocationController.instance.mainTarget.GetComponent<Planet>();
 
     public static Galaxy Galaxy => (Galaxy)LocationController.instance.locationsDict[0];

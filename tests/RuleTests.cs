@@ -83,18 +83,12 @@ public class RuleTests
     {
         Play.Fountain();
         GameState.instance.buildingsState[1].numberBuild = 1;
-        GameState.instance.lastPlayed = DateTime.Now.AddHours(-5);
-        SaveLoad.saveGameState();
-        Host.LoadScene(1);
-        Host.Frame();
+        Play.ComeBackAfter(TimeSpan.FromHours(5));
         Assert.Equal(3600, IdleFarming.instance.idleCredits);
         Assert.True(Play.Shows("Canvas/IdleGold"));
 
         GameState.instance.buildingsState[1].numberBuild = 0;
-        GameState.instance.lastPlayed = DateTime.Now.AddHours(-5);
-        SaveLoad.saveGameState();
-        Host.LoadScene(1);
-        Host.Frame();
+        Play.ComeBackAfter(TimeSpan.FromHours(5));
         Assert.Equal(0, IdleFarming.instance.idleCredits);
         Assert.False(Play.Shows("Canvas/IdleGold"));
         Play.NoErrors();
