@@ -24,6 +24,6 @@ public class IdleGoldWindow : MonoBehaviour
 
         baseText.text = LocalizationText.GetText("IdleGoldDescription");
 
-        idlegoldText.text = NumberFormater.FormatNumber(IdleGoldStat.idleCredits) + " <<sprite=0>";
+        idlegoldText.text = NumberFormater.FormatNumber(IdleGoldStat.idleCredits) + " <sprite=0>";
     }
 }

@@ -476,7 +476,7 @@ public class JobTests
         GameState.instance.buildingsState[1].numberBuild = 1;
         Play.ComeBackAfter(TimeSpan.FromMinutes(30));
         Assert.InRange(IdleFarming.instance.idleCredits, 1800, 1802);
-        Assert.Equal("1.8K <<sprite=0>", Play.Text("Canvas/IdleGold/Amount"));
+        Assert.Equal("1.8K <sprite=0>", Play.Text("Canvas/IdleGold/Amount"));
         Play.Press("Canvas/IdleGold/Collect");
         Assert.InRange(GameState.instance.creditTotal, 1800, 1803);
         Assert.False(Play.Shows("Canvas/IdleGold"));

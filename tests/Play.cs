@@ -13,6 +13,7 @@ static class Play
     public static void Start(int scene)
     {
         Host.Reset();
+        if (DataPath != null) Directory.Delete(DataPath, true);
         DataPath = Path.Combine(Path.GetTempPath(), "space-mining-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(DataPath);
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
