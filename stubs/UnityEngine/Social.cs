@@ -1,6 +1,6 @@
 // Stand-in for the sign-in and leaderboard service behind UnityEngine.Social: a local player who
-// signs in at once, and boards that keep each board's best score. Also the bare GameCenter and
-// Unity Ads namespaces that the game imports.
+// signs in at once, and boards that keep each board's best score. Also the bare GameCenter
+// namespace that the game imports.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -17,11 +17,6 @@ namespace UnityEngine.SocialPlatforms
 namespace UnityEngine.SocialPlatforms.GameCenter
 {
     public class GameCenterPlatform { }
-}
-
-namespace UnityEngine.Advertisements
-{
-    public static class Advertisement { }
 }
 
 namespace UnityEngine
