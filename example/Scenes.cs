@@ -253,6 +253,7 @@ public static class Scenes
     {
         T achievement = Add<T>("Achievement" + id, game.achivements);
         achievement.id = id;
+        achievement.maxLevel = 5;
         return achievement;
     }
 

@@ -26,7 +26,7 @@ public class ArtefactsController : MonoBehaviour {
             {
                 int id = Random.Range(0, newArtefactsID.Count);
                 GameState.instance.artefactState[newArtefactsID[id]].artefactLevel += 1;
-                GameController.instance.artefactDict[newArtefactsID[id]].GetComponent<Artefact>().RecalculateStats();
+                GameController.instance.RecalculateStats();
                 
                 GameState.instance.artefactParts -= newArtefactCost;
             }
@@ -44,7 +44,7 @@ public class ArtefactsController : MonoBehaviour {
         {
             GameState.instance.artefactState[artefactID].artefactLevel += 1;
             GameState.instance.artefactParts -= artefact.currentPrice;
-            artefact.RecalculateStats();
+            GameController.instance.RecalculateStats();
             Menu artefectMenu = UiController.instance.menuDict[5].GetComponent<Menu>();
             artefectMenu.ReView();
         }
@@ -66,7 +66,12 @@ public class ArtefactsController : MonoBehaviour {
             }
         }
 
-        newArtefactCost = baseArtefactCost + activeArtefacts * 5f;
+        float cost = baseArtefactCost + activeArtefacts * 5f;
+        if (cost != newArtefactCost)
+        {
+            newArtefactCost = cost;
+            UiController.instance.menuDict[5].GetComponent<Menu>().ReView();
+        }
 
     }
 }

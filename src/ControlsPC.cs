@@ -58,6 +58,7 @@ public class ControlsPC : MonoBehaviour
         if (Input.GetKeyDown("left"))
         {
             SaveLoad.loadGameState();
+            GameController.instance.RecalculateStats();
             Debug.Log("game loaded");
         }
 	}

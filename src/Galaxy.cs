@@ -259,12 +259,13 @@ public class Galaxy : Location
         if (bossLevel && secondNext <= Time.time)
         {
             // With no active planets the boss is gone, so the timer and warning are hidden and
-            // later ticks stop. The checks below still run once on this tick.
+            // this and later ticks stop.
             if (LocationController.instance.activePlanets.Count == 0)
             {
                 UiController.instance.TimerShow(false);
                 UiController.instance.danger.SetActive(false);
                 bossLevel = false;
+                return;
             }
 
             timeLeft = timeReturn - Time.time;

@@ -63,6 +63,7 @@ public class GameController : MonoBehaviour
         cpsTransfer = 0;
         mpsTransfer = 0;
         totalEnergyBonus = 0;
+        energyRegen = 0;
         GameState.instance.maxEnergy = baseEnergy;
         baseEnergyRegen = 0.1f;
         timeBonus = 0;
@@ -240,11 +241,11 @@ public class GameController : MonoBehaviour
     public void CollectAchievement(int achievementID)
     {
         Achievement _achievement = achievementDict[achievementID].GetComponent<Achievement>();
-        if (_achievement.upgradeAvailable == true)
+        if (_achievement.upgradeAvailable == true && GameState.instance.achievementState[achievementID].level < _achievement.maxLevel)
         {
             GameState.instance.achievementState[achievementID].level += 1;
         }
-        _achievement.RecalculateStats();
+        RecalculateStats();
         
     }
 

@@ -90,6 +90,10 @@ public class LocationController : MonoBehaviour {
 
     public void InvokeSpaceObject()
     {
+        if(artefact != null && artefactActive)
+        {
+            artefact.GetComponent<ArtefactSpaceObject>().OnClick();
+        }
         foreach (GameObject shard in activeShards)
         {
             activeShardAmount--;
@@ -106,7 +110,7 @@ public class LocationController : MonoBehaviour {
             activePlanets = new List<GameObject>();
         }
         activeShards = new List<GameObject>();
-        if(activeShardAmount > 0)
+        if(activeShardAmount != 0)
         {
             activeShardAmount = 0;
         }
@@ -132,7 +136,7 @@ public class LocationController : MonoBehaviour {
         {
             locationsDict[currentLocation].currentLevel++;
             InvokeSpaceObject();
-            if(currentLocation % 20 == 1){
+            if(locationsDict[currentLocation].currentLevel % 20 == 1){
                 locationsDict[currentLocation].changeLocationName();
             }
         }
@@ -140,7 +144,7 @@ public class LocationController : MonoBehaviour {
         {
             locationsDict[currentLocation].currentLevel--;
             InvokeSpaceObject();
-            if (currentLocation % 20 == 0)
+            if (locationsDict[currentLocation].currentLevel % 20 == 0)
             {
                 locationsDict[currentLocation].changeLocationName();
             }
@@ -179,10 +183,6 @@ public class LocationController : MonoBehaviour {
         }
         if(Time.time > timeToSpawnAfterShards && activePlanets.Count == 0)
         {
-            if(artefact != null && artefactActive)
-            {
-                artefact.GetComponent<ArtefactSpaceObject>().OnClick();
-            }
             foreach (GameObject shard in activeShards)
             {
                 Destroy(shard);

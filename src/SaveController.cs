@@ -23,11 +23,11 @@ public class SaveController : MonoBehaviour
 
         if (SceneManager.GetActiveScene().name == "Fountain")
         {
+            LocalizationText.SetLanguage(GameState.instance.language);
             GameController.instance.RecalculateStats();
 
             IdleFarming.instance.CalculateIdleCredits();
 
-            LocalizationText.SetLanguage(GameState.instance.language);
             SoundController.instance.SetMusic(GameState.instance.musicValue);
             SoundController.instance.SetSound(GameState.instance.soundValue);
         }

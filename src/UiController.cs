@@ -173,12 +173,13 @@ public class UiController : MonoBehaviour
         
     }
     /// <summary>
-    /// Applies the language, stores it in the game state and saves, then calls ReView on menus 3,
-    /// 2, 1 and 5 only.
+    /// Applies the language, stores it in the game state and saves, recalculates the stats so the
+    /// features' descriptions are made in it, then calls ReView on menus 3, 2, 1 and 5.
     /// </summary>
     public void ChangeLanguage(string language)
     {
         LocalizationText.SetLanguage(language);
+        GameController.instance.RecalculateStats();
         GameState.instance.language = language;
         SaveLoad.saveGameState();
         instance.menuDict[3].GetComponent<Menu>().ReView();

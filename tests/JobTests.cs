@@ -84,8 +84,10 @@ public class JobTests
         Assert.Equal(2, GameState.instance.locationState[0].playerMaxLevel);
         Assert.True(GameState.instance.currentExp > 0);
         Assert.InRange(LocationController.instance.activeShards.Count, 2, 5);
+        FirstShard().GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         Play.NextSpawn();
         Assert.True(Play.Target.gameObject.activeSelf);
+        Assert.Equal(0, LocationController.instance.activeShardAmount);
         Assert.Equal(Mathf.Round(3 * 1.3f), Play.Target.maxHP);
         Play.NoErrors();
     }
@@ -133,6 +135,11 @@ public class JobTests
         Play.NextSpawn();
         Assert.Equal(4, GameState.instance.artefactParts);
         Assert.False(Play.Shows("Canvas/InfoWindow"));
+        Play.Target.artefactPartsToSpawn = 2;
+        Play.Destroy();
+        Play.Press("Canvas/Previous");
+        Assert.Equal(6, GameState.instance.artefactParts);
+        Assert.False(LocationController.instance.artefactActive);
         Play.NoErrors();
     }
 
@@ -144,15 +151,17 @@ public class JobTests
         Play.NextSpawn();
         Play.Press("Canvas/Previous");
         Assert.Equal(1, Play.Galaxy.currentLevel);
+        Assert.Equal("Home galaxy", Play.Galaxy.locationName);
         Play.Press("Canvas/Previous");
         Assert.Equal(1, Play.Galaxy.currentLevel);
         Play.Press("Canvas/Next");
         Play.Press("Canvas/Next");
         Assert.Equal(2, Play.Galaxy.currentLevel);
         GameState.instance.locationState[0].playerMaxLevel = 45;
-        Play.Galaxy.currentLevel = 44;
+        Play.Galaxy.currentLevel = 40;
         Play.Press("Canvas/Next");
-        Assert.Equal("Zone: 3 - 5", Play.Text("Canvas/Zone"));
+        Assert.Equal("Zone: 3 - 1", Play.Text("Canvas/Zone"));
+        Assert.NotEqual("Home galaxy", Play.Galaxy.locationName);
         Play.NoErrors();
     }
 
@@ -174,6 +183,12 @@ public class JobTests
         Assert.Equal(LocalizationText.GetText("info_window_3"), Play.Text("Canvas/InfoWindow/Text"));
         Assert.Equal(19, Play.Galaxy.currentLevel);
         Play.Press("Canvas/InfoWindow/Close");
+        Play.Press("Canvas/Next");
+        Host.Run(21);
+        Assert.True(Play.Shows("Canvas/Danger"));
+        Play.Target.currentHP = 0;
+        Host.Run(0.5f);
+        Assert.False(Play.Shows("Canvas/Danger"));
 
         GameState.instance.locationState[0].playerMaxLevel = 100;
         Play.Galaxy.currentLevel = 99;
@@ -336,6 +351,14 @@ public class JobTests
         Assert.Equal(1, GameState.instance.shipModuleState[1].moduleLevel);
         Assert.True(ShipController.instance.animations[1].activated);
         Assert.True(ShipController.instance.animations[1].gafAnimations[0].isPlaying());
+        Play.Press(modules + "[2]/Button");
+        Play.Press(modules + "[3]/Button");
+        GameState.instance.creditTotal = 0;
+        Play.Press(modules + "[3]/Button");
+        Play.Press(modules + "[3]/Button");
+        GameState.instance.currentEnergy = 50;
+        Host.Run(1);
+        Assert.InRange(GameState.instance.currentEnergy, 50.59f, 50.61f);
         Play.NoErrors();
     }
 
@@ -446,6 +469,11 @@ public class JobTests
         Assert.Equal(mine + 1, GameController.instance.mineAmount);
         Host.Frame();
         Assert.Equal("5/25", Play.Text(achievements + "/Requirement"));
+        GameState.instance.totalClicks = 10000;
+        Host.Frame();
+        for (int i = 0; i < 6; i++) Play.Press(achievements + "/UpgradeButton");
+        Assert.Equal(5, GameState.instance.achievementState[0].level);
+        Assert.Equal(mine + 5, GameController.instance.mineAmount);
         Play.NoErrors();
     }
 
@@ -461,11 +489,13 @@ public class JobTests
         int id = GameState.instance.artefactState.Single(a => a.Value.artefactLevel == 1).Key;
         Assert.Equal(8, GameState.instance.artefactParts);
         Assert.Equal("1", Play.Text(artefacts + "[" + id + "]/Level"));
+        Assert.Equal("7 <sprite=2>", Play.Text("Canvas/Menus/Artefacts/Assemble/Price"));
         Play.Press(artefacts + "[" + id + "]/Button");
         Assert.Equal(2, GameState.instance.artefactState[id].artefactLevel);
         Assert.Equal(5, GameState.instance.artefactParts);
         Assert.Equal("2", Play.Text(artefacts + "[" + id + "]/Level"));
-        Assert.Equal("7 <sprite=2>", Play.Text("Canvas/Menus/Artefacts/Assemble/Price"));
+        GameController game = GameController.instance;
+        Assert.Equal(new[] { 1.2f, 1.2f, 4f }[id], new[] { game.mineRateBonus, game.creditPerSecondRate, game.timeBonus }[id], 4);
         Play.NoErrors();
     }
 
@@ -489,9 +519,12 @@ public class JobTests
         Play.Fountain();
         GameState.instance.creditTotal = 42;
         Host.Key("right");
-        GameState.instance.creditTotal = 1;
+        Play.Press("Canvas/BottomBar/Buildings");
+        Play.Press(Buildings + "/Buy");
+        Play.Press("Canvas/BottomBar/Buildings");
         Host.Key("left");
         Assert.Equal(42, GameState.instance.creditTotal);
+        Assert.Equal(0, GameController.instance.minePerSecondAmount);
         GameState.instance.creditTotal = 43;
         Host.Run(10);
         Assert.Contains("\"creditTotal\":43", File.ReadAllText(Play.SaveFile));
@@ -515,10 +548,15 @@ public class JobTests
         Assert.Equal("Меню", Play.Text("Canvas/Menus/MainMenu/Title"));
         Assert.Equal("0 <sprite=0>/сек", Play.Text("Canvas/CreditsPerSecond"));
         Assert.True(Play.Shows("Canvas/Menus/MainMenu/RU"));
+        Assert.StartsWith("Урон", GameController.instance.shipModuleDict[0].GetComponent<ShipModule>().description);
+        LocalizationText.SetLanguage("EN"); // a new start of the program begins in English
         Host.LoadScene(1);
         Host.Frame();
         Assert.Equal("RU", GameState.instance.language);
         Assert.Equal("0 <sprite=0>/сек", Play.Text("Canvas/CreditsPerSecond"));
+        Play.Press("Canvas/BottomBar/ShipModules");
+        Assert.StartsWith("Урон", Play.Text("Canvas/Menus/ShipModules/List/PanelShipModule(Clone)/Description"));
+        Play.Press("Canvas/BottomBar/ShipModules");
         Play.Press("Canvas/BottomBar/Menu");
         Play.Press("Canvas/Menus/MainMenu/RU");
         Assert.Equal("Menu", Play.Text("Canvas/Menus/MainMenu/Title"));
