@@ -9,6 +9,7 @@ public class JobTests
 {
     const float X = Scenes.CenterX, Y = Scenes.CenterY;
     const string Buildings = "Canvas/Menus/Buildings/List/PanelBuilding(Clone)";
+    const string Modules = "Canvas/Menus/ShipModules/List/PanelShipModule(Clone)";
 
     static GameObject FirstShard() => LocationController.instance.activeShards.First(s => s.GetComponent<Shard>() != null);
 
@@ -26,7 +27,12 @@ public class JobTests
         Assert.False(File.Exists(Play.SaveFile));
         Play.Press("Canvas/Menu/Leaderboard");
         Assert.True(Social.localUser.authenticated);
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
         Play.Press("Canvas/Menu/Leaderboard");
+        Console.SetOut(console);
+        Assert.StartsWith("Leaderboards:", printed.ToString());
         Assert.Equal("Play", Play.Text("Canvas/Menu/Play/Text"));
         Play.Press("Canvas/Menu/Play");
         Host.Frame();
@@ -222,6 +228,7 @@ public class JobTests
         state.locationState[0].playerMaxLevel = 101;
         Play.Galaxy.currentLevel = 99;
         Play.Press("Canvas/Next");
+        Assert.Equal("Use the portal", Play.Text("Canvas/ChangeGalaxy/Confirm/Text"));
         Play.Press("Canvas/ChangeGalaxy/Confirm");
         Assert.Equal(0, state.creditTotal);
         Assert.Equal(0, state.buildingsState[0].numberBuild);
@@ -273,13 +280,16 @@ public class JobTests
     public void Job11PassiveIncome()
     {
         Play.Fountain();
-        GameState.instance.buildingsState[0].numberBuild = 1;
-        GameState.instance.buildingsState[1].numberBuild = 2;
-        GameController.instance.RecalculateStats();
+        GameState.instance.creditTotal = 30;
+        Play.Press("Canvas/BottomBar/Buildings");
+        Play.Press(Buildings + "/Buy");
+        Host.Frame();
+        Play.Press(Buildings + "[1]/Buy");
+        Play.Press(Buildings + "[1]/Buy");
         GameState.instance.currentEnergy = 50;
-        double hp = Play.Target.currentHP;
+        double credits = GameState.instance.creditTotal, hp = Play.Target.currentHP;
         Host.Run(1);
-        Assert.InRange(GameState.instance.creditTotal, 1.79, 2.01);
+        Assert.InRange(GameState.instance.creditTotal - credits, 1.79, 2.01);
         Assert.InRange(hp - Play.Target.currentHP, 1.79, 2.01);
         Assert.InRange(GameState.instance.currentEnergy, 50.09f, 50.11f);
         Assert.Equal("2 <sprite=0>/sec", Play.Text("Canvas/CreditsPerSecond"));
@@ -336,26 +346,25 @@ public class JobTests
     public void Job14ShipModules()
     {
         Play.Fountain();
-        const string modules = "Canvas/Menus/ShipModules/List/PanelShipModule(Clone)";
         GameState.instance.creditTotal = 100;
         Play.Press("Canvas/BottomBar/ShipModules");
-        Assert.False(Play.Shows(modules + "[1]"));
+        Assert.False(Play.Shows(Modules + "[1]"));
         double mine = GameController.instance.mineAmount;
-        Play.Press(modules + "/Button");
+        Play.Press(Modules + "/Button");
         Assert.Equal(1, GameState.instance.shipModuleState[0].moduleLevel);
         Assert.Equal(95, GameState.instance.creditTotal);
         Assert.Equal(mine + 1, GameController.instance.mineAmount);
-        Assert.Equal("107 <sprite=0>", Play.Text(modules + "/Button/Price"));
-        Assert.True(Play.Shows(modules + "[1]"));
-        Play.Press(modules + "[1]/Button");
+        Assert.Equal("107 <sprite=0>", Play.Text(Modules + "/Button/Price"));
+        Assert.True(Play.Shows(Modules + "[1]"));
+        Play.Press(Modules + "[1]/Button");
         Assert.Equal(1, GameState.instance.shipModuleState[1].moduleLevel);
         Assert.True(ShipController.instance.animations[1].activated);
         Assert.True(ShipController.instance.animations[1].gafAnimations[0].isPlaying());
-        Play.Press(modules + "[2]/Button");
-        Play.Press(modules + "[3]/Button");
+        Play.Press(Modules + "[2]/Button");
+        Play.Press(Modules + "[3]/Button");
         GameState.instance.creditTotal = 0;
-        Play.Press(modules + "[3]/Button");
-        Play.Press(modules + "[3]/Button");
+        Play.Press(Modules + "[3]/Button");
+        Play.Press(Modules + "[3]/Button");
         GameState.instance.currentEnergy = 50;
         Host.Run(1);
         Assert.InRange(GameState.instance.currentEnergy, 50.59f, 50.61f);
@@ -367,8 +376,10 @@ public class JobTests
     {
         Play.Fountain();
         Assert.False(Play.Shows("Canvas/Abilities/AutoTap"));
-        foreach (int module in new[] { 1, 4, 6, 8 }) GameState.instance.shipModuleState[module].moduleLevel = 1;
-        GameController.instance.RecalculateStats();
+        GameState.instance.creditTotal = 1000;
+        Play.Press("Canvas/BottomBar/ShipModules");
+        for (int i = 0; i <= 8; i++) Play.Press(Modules + "[" + i + "]/Button");
+        Play.Press("Canvas/BottomBar/ShipModules");
         GameState.instance.currentEnergy = 5;
         Host.Run(0.1f);
         Assert.True(Play.Shows("Canvas/Abilities/ShardRoot"));
@@ -611,9 +622,11 @@ public class JobTests
         Assert.True(UiController.instance.bottomMenuActive);
         Play.Press("Canvas/BottomBar/Skills");
         Assert.False(Play.Shows("Canvas/Menus/Skills"));
+        GameState.instance.spaceObjectDestroyed = 7;
         Play.Press("Canvas/BottomBar/Menu");
         Play.Press("Canvas/Menus/MainMenu/Stats");
         Assert.Equal("Objects destroyed", Play.Text("Canvas/Menus/Stats/DestroyedTitle"));
+        Assert.Equal("7", Play.Text("Canvas/Menus/Stats/Destroyed"));
         Assert.False(Play.Shows("Canvas/Menus/MainMenu"));
         Play.Press("Canvas/Menus/Stats/Close");
         Play.Press("Canvas/BottomBar/Menu");
@@ -628,9 +641,6 @@ public class JobTests
         Assert.Equal("Reward", Play.Text("Canvas/Menus/RewardedVideo/Title"));
         Play.Press("Canvas/Menus/RewardedVideo/Close");
         Assert.False(Play.Shows("Canvas/Menus/RewardedVideo"));
-        Play.Galaxy.Portal();
-        Host.Frame();
-        Assert.Equal("Use the portal", Play.Text("Canvas/ChangeGalaxy/Confirm/Text"));
         Play.Press("Canvas/BottomBar/Menu");
         Play.Press("Canvas/Menus/MainMenu/Close");
         Assert.False(Play.Shows("Canvas/Menus/MainMenu"));

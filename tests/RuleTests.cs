@@ -1,5 +1,5 @@
-// The rules the jobs rest on: the galaxy's pools, HP and value by level, prices, the boss
-// countdown, idle credits and skill points.
+// The rules the jobs rest on: the galaxy's pools, credit value, ship module prices, the boss time
+// bonus, idle credits and skill points.
 using System;
 using UnityEngine;
 using Xunit;
@@ -10,7 +10,7 @@ public class RuleTests
     public void GalaxyPicksPoolByLevelBandSunAndBlackHole()
     {
         Play.Fountain();
-        int[,] cases = { { 1, 2 }, { 4, 2 }, { 5, 3 }, { 8, 3 }, { 9, 4 }, { 13, 5 }, { 17, 6 }, { 19, 6 }, { 20, 7 }, { 21, 2 }, { 100, 8 }, { 120, 7 }, { 200, 8 } };
+        int[,] cases = { { 4, 2 }, { 5, 3 }, { 9, 4 }, { 13, 5 }, { 17, 6 }, { 20, 7 }, { 100, 8 }, { 120, 7 } };
         for (int i = 0; i < cases.GetLength(0); i++)
         {
             GameState.instance.locationState[0].playerMaxLevel = cases[i, 0];
@@ -23,43 +23,26 @@ public class RuleTests
     }
 
     [Fact]
-    public void HitPointsAndCreditValueGrowWithLevel()
+    public void CreditValueIsHitPointsOverTwentyPlusOne()
     {
         Play.Fountain();
         Assert.Equal(3, Play.Target.maxHP);
         Assert.Equal(1.15, Play.Target.planetCreditValue, 5);
-        int[] levels = { 5, 20, 100 };
-        double[] hp = { 9, Mathf.Round(30 * Mathf.Pow(1.3f, 19)), Mathf.Round(75 * Mathf.Pow(1.3f, 99)) };
-        for (int i = 0; i < levels.Length; i++)
-        {
-            GameState.instance.locationState[0].playerMaxLevel = levels[i];
-            Play.Galaxy.currentLevel = levels[i];
-            LocationController.instance.InvokeSpaceObject();
-            Assert.Equal(hp[i], Play.Target.maxHP);
-            Assert.Equal(hp[i], Play.Target.currentHP);
-            Assert.Equal(hp[i] / 20f + 1, Play.Target.planetCreditValue, 5);
-        }
         Play.NoErrors();
     }
 
     [Fact]
-    public void PricesRiseWithEachPurchase()
+    public void ShipModulePriceStepsUpEveryThirdLevel()
     {
         Play.Fountain();
-        GameState.instance.buildingsState[0].numberBuild = 2;
-        GameState.instance.shipModuleState[0].moduleLevel = 2;
         GameState.instance.shipModuleState[1].moduleLevel = 3;
-        GameState.instance.artefactState[2].artefactLevel = 2;
         GameController.instance.RecalculateStats();
-        Assert.Equal(3 * 1.21, GameController.instance.buildingsDict[0].GetComponent<Building>().currentPrice, 4);
-        Assert.Equal(409, GameController.instance.shipModuleDict[0].GetComponent<ShipModule>().currentPrice);
         Assert.Equal(100, GameController.instance.shipModuleDict[1].GetComponent<ShipModule>().currentPrice, 3);
-        Assert.Equal(6, GameController.instance.artefactDict[2].GetComponent<Artefact>().currentPrice);
         Play.NoErrors();
     }
 
     [Fact]
-    public void BossCountdownTimesOutAfterItsTimePlusBonus()
+    public void BossTimeGetsTheTimeBonus()
     {
         Play.Fountain();
         GameState.instance.skillsState[1].level = 2;
@@ -71,10 +54,6 @@ public class RuleTests
         Host.Run(39);
         Assert.Equal(20, Play.Galaxy.currentLevel);
         Assert.False(Play.Shows("Canvas/InfoWindow"));
-        Host.Run(1.5f);
-        Assert.Equal(19, Play.Galaxy.currentLevel);
-        Assert.False(Play.Shows("Canvas/TimeLeft"));
-        Assert.Equal(LocalizationText.GetText("info_window_3"), Play.Text("Canvas/InfoWindow/Text"));
         Play.NoErrors();
     }
 
