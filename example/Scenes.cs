@@ -101,7 +101,8 @@ public static class Scenes
         {
             ShipModuleGAF animation = Add<ShipModuleGAF>("Module" + i, ship.modules);
             animation.animationId = i;
-            animation.activateAndPlay = i != 0;
+            // Mine boost, cannon and shard root (4, 6, 8) play their animations only while they act.
+            animation.activateAndPlay = i != 0 && i != 4 && i != 6 && i != 8;
             Hidden(Add<GAFBakedMovieClip>("Animation", animation.gameObject).gameObject);
         }
 
@@ -110,6 +111,7 @@ public static class Scenes
         artefacts.baseArtefactCost = 2;
         IdleFarming idle = Add<IdleFarming>("IdleFarming", null);
         idle.maxIdleTimeMinutes = 60;
+        idle.minIdleTimeMinutes = 5;
         idle.factor = 1;
         GameObject click = Host.Prefab(Obj("ClickEffect", null));
         click.AddComponent<Click>().lifeTime = 0.3f;
@@ -245,6 +247,7 @@ public static class Scenes
         Skill skill = Add<Skill>("Skill" + id, game.skills);
         skill.skillID = id;
         skill.requiredLevel = requiredLevel;
+        skill.requirement = "Player level " + requiredLevel;
         skill.maxSkillLevel = 5;
         return skill;
     }
@@ -531,7 +534,6 @@ public static class Scenes
 
         SkillWindow skills = MakeMenu<SkillWindow>("Skills", ui.menus, 3, true);
         skills.skillPointsText = Label("Points", skills.gameObject);
-        skills.menuName = Label("Title", skills.gameObject);
         skills.skillWindow = Obj("List", skills.gameObject);
         GameObject skillPanel = Panel("PanelSkill", "Requirement", "Level");
         Tmp("Description", skillPanel);

@@ -1,8 +1,9 @@
 /*
  * Reuses copies of prefabs. Spawn hands back an inactive copy of the prefab, placed and activated,
  * or instantiates a new one. Despawn deactivates a copy it handed out so a later Spawn can reuse
- * it, and destroys any other object. Copies destroyed with an earlier scene compare equal to null
- * and are skipped.
+ * it, and destroys any other object. A shard that LocationController.Update destroys and
+ * InvokeSpaceObject then despawns in the same frame is put back here and destroyed at the end of
+ * that frame; it then compares equal to null, and Spawn skips it.
  */
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for the GAF animation player: a baked clip that only keeps its play state and wrap mode.
+// Stand-in for the GAF animation player: a baked clip that only keeps its play state.
 using GAFInternal.Core;
 using UnityEngine;
 
@@ -12,11 +12,10 @@ namespace GAF.Core
     public class GAFBakedMovieClip : MonoBehaviour
     {
         public bool playing;
-        public GAFWrapMode wrapMode;
 
         public void play() => playing = true;
         public void stop() => playing = false;
         public bool isPlaying() => playing;
-        public void setAnimationWrapMode(GAFWrapMode mode) => wrapMode = mode;
+        public void setAnimationWrapMode(GAFWrapMode mode) { }
     }
 }

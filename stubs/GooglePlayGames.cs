@@ -1,5 +1,5 @@
-// Stand-in for Google Play Games and the Android Games API: the platform's set-up calls keep their
-// state only, and the types the game's GooglePlayGames and Com files name are bare declarations.
+// Stand-in for Google Play Games and the Android Games API: the platform's set-up calls do nothing
+// here, and the types the game's GooglePlayGames and Com files name are bare declarations.
 // Sign-in and leaderboards go through UnityEngine.Social (UnityEngine/Social.cs).
 using GooglePlayGames.BasicApi;
 
@@ -7,12 +7,9 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        public static PlayGamesClientConfiguration configuration;
-        public static PlayGamesPlatform Instance { get; private set; }
+        public static void InitializeInstance(PlayGamesClientConfiguration config) { }
 
-        public static void InitializeInstance(PlayGamesClientConfiguration config) => configuration = config;
-
-        public static PlayGamesPlatform Activate() => Instance = Instance ?? new PlayGamesPlatform();
+        public static void Activate() { }
     }
 }
 

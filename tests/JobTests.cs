@@ -399,11 +399,15 @@ public class JobTests
         Assert.False(GameState.instance.abilityState[0].active);
 
         double rate = GameController.instance.mineRateBonus;
+        GAF.Core.GAFBakedMovieClip boostAnimation = ShipController.instance.animations[4].gafAnimations[0];
+        Assert.False(boostAnimation.isPlaying());
         Play.Press("Canvas/Abilities/MineBoost");
         Host.Frame();
         Assert.Equal(rate * 2, GameController.instance.mineRateBonus);
+        Assert.True(boostAnimation.isPlaying());
         Host.Run(5);
         Assert.Equal(rate, GameController.instance.mineRateBonus);
+        Assert.False(boostAnimation.isPlaying());
 
         Play.Press("Canvas/Abilities/Cannon");
         double hp = Play.Target.currentHP = 1e6;
@@ -434,6 +438,7 @@ public class JobTests
         GameState.instance.skillPoint = 1;
         Play.Press("Canvas/BottomBar/Skills");
         Assert.Equal("Skill points: 1", Play.Text("Canvas/Menus/Skills/Points"));
+        Assert.Equal("Player level 1", Play.Text(skills + "/Requirement"));
         Play.Press(skills + "/Button");
         Assert.Equal(1, GameState.instance.skillsState[0].level);
         Assert.Equal(0, GameState.instance.skillPoint);

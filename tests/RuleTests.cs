@@ -58,10 +58,12 @@ public class RuleTests
     }
 
     [Fact]
-    public void IdleCreditsAreCappedAndNeedIncome()
+    public void IdleCreditsNeedTimeAwayAndIncomeAndAreCapped()
     {
         Play.Fountain();
         GameState.instance.buildingsState[1].numberBuild = 1;
+        Play.ComeBackAfter(TimeSpan.FromSeconds(30));
+        Assert.False(Play.Shows("Canvas/IdleGold"));
         Play.ComeBackAfter(TimeSpan.FromHours(5));
         Assert.Equal(3600, IdleFarming.instance.idleCredits);
         Assert.True(Play.Shows("Canvas/IdleGold"));

@@ -3,7 +3,6 @@
 // of text files shipped beside the program, TextAsset, Sprite, Material, AudioClip, AudioSource,
 // Debug, the inspector attributes, and bare Android types.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -49,26 +48,21 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-
-        public void SetFloat(string property, float value) => floats[property] = value;
-        public float GetFloat(string property) => floats.TryGetValue(property, out float value) ? value : 0;
+        public void SetFloat(string property, float value) { }
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool isPlaying;
 
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 
     public static class Debug
     {
         public static void Log(object message) => Engine.Write(LogType.Log, message?.ToString());
         public static void LogWarning(object message) => Engine.Write(LogType.Warning, message?.ToString());
-        public static void LogError(object message) => Engine.Write(LogType.Error, message?.ToString());
     }
 
     public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
