@@ -39,9 +39,9 @@ public class Building : MonoBehaviour
             {
                 improvement.Value.RecalculateStats();
             }
+            description = string.Empty;
             foreach (Feature _feature in featureList)
             {
-                description = string.Empty;
                 _feature.level = GameState.instance.buildingsState[buildingID].numberBuild;
                 _feature.RecalculateStats();
                 

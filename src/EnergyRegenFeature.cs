@@ -21,7 +21,7 @@ public class EnergyRegenFeature : Feature {
         }
         else
         {
-            description = LocalizationText.GetText("EnergyRegen") + "/" + LocalizationText.GetText("sec") + ": +<b>" + NumberFormater.FormatNumber(totalBonus * 10) + "</b>/" + LocalizationText.GetText("lvl");
+            description = LocalizationText.GetText("EnergyRegen") + "/" + LocalizationText.GetText("sec") + ": +<b>" + NumberFormater.FormatNumber(bonusPerLevel * 10) + "</b>/" + LocalizationText.GetText("lvl");
         }
 
     }

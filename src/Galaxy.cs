@@ -76,8 +76,8 @@ public class Galaxy : Location
         else
         {
             currentLevelModulo = currentLevel % 20;
-            // If the remainder lies above planetLevel and below 20, no branch matches and
-            // locationToUse keeps its value from the previous call.
+            // Planets also take any remainder above planetLevel and below 20, so every level picks
+            // a location and none keeps the previous call's.
             if (currentLevelModulo > 0 && currentLevelModulo <= spaceJunkLevel)
             {
                 locationToUse = spaceJunkLocationID;
@@ -98,7 +98,7 @@ public class Galaxy : Location
                 locationToUse = moonLocationID;
             }
 
-            if (currentLevelModulo > moonLevel && currentLevelModulo <= planetLevel)
+            if (currentLevelModulo > moonLevel)
             {
                 locationToUse = planetLocationID;
             }
@@ -202,13 +202,16 @@ public class Galaxy : Location
                 }
             }
 
+            // The credit value is maxHP / 20 + 1, cut to a whole number below 10000 HP, so 169 HP
+            // gives 9.
             if (currentPlanetScript.maxHP < 10000)
             {
                 currentPlanetScript.planetCreditValue = (int) (currentPlanetScript.maxHP / 20f + 1);
             }
-
-            // The credit value is maxHP / 20 + 1, so 169 HP gives 9.45.
-            currentPlanetScript.planetCreditValue = currentPlanetScript.maxHP / 20f + 1;
+            else
+            {
+                currentPlanetScript.planetCreditValue = currentPlanetScript.maxHP / 20f + 1;
+            }
             currentPlanetScript.nameToShow = LocationController.instance.locationsDict[locationToUse]
                 .nameList[Random.Range(0, LocationController.instance.locationsDict[locationToUse].nameList.Count)];
             currentPlanetScript.Activate();

@@ -105,6 +105,7 @@ public class GameController : MonoBehaviour
             _skill.RecalculateStats();
 
         }
+        GameState.instance.maxEnergy = baseEnergy + totalEnergyBonus;
         mineRateUI = mineRateBonus;
         minePerSecondRateUI = minePerSecondRate;
         creditRateUI = creditPerSecondRate;

@@ -23,7 +23,7 @@ public class Improvement : MonoBehaviour
             _feature.level = GameState.instance.improvementState[improvementID].level; //___________________Set feature level
             _feature.RecalculateStats(); //___________________________________________________Recalculate stats of feature
            
-            description = _feature.description;
+            description += _feature.description;
         }
 
     }

@@ -20,7 +20,7 @@ public class LevelController : MonoBehaviour
 
     public void RecalculateEXPToLevel()
     {
-        GameState.instance.expToLevel = baseExp * GameState.instance.playerLevel;
+        GameState.instance.expToLevel = Mathf.Round(baseExp * Mathf.Pow(1.2f, GameState.instance.playerLevel - 1));
     }
 
 

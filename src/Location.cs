@@ -86,14 +86,16 @@ public class Location : MonoBehaviour
         LocationController.instance.mainTarget = enemyToSpawn;
         Planet currentPlanetScript = enemyToSpawn.GetComponent<Planet>();
         // Level 1 gives exactly baseHP. baseHP 100 at level 5 gives round(285.61) = 286, and then
-        // a credit value of 286 / 20 + 1 = 15.3.
+        // a credit value of 286 / 20 + 1 = 15.3, cut to 15 because it is below 10000 HP.
         currentPlanetScript.maxHP = Mathf.Round(baseHP * Mathf.Pow(1.3f, (currentLevel - 1)));
         if (currentPlanetScript.maxHP < 10000)
         {
             currentPlanetScript.planetCreditValue = (int) (currentPlanetScript.maxHP / 20f + 1);
         }
-
-        currentPlanetScript.planetCreditValue = currentPlanetScript.maxHP / 20f + 1;
+        else
+        {
+            currentPlanetScript.planetCreditValue = currentPlanetScript.maxHP / 20f + 1;
+        }
         currentPlanetScript.nameToShow = nameList[Random.Range(0, nameList.Count)];
         currentPlanetScript.Activate();
         LocationController.instance.currentPlanetAmount++;

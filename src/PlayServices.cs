@@ -52,9 +52,9 @@ public class PlayServices : MonoBehaviour {
         
         if (Authenticated)
         {
-            Social.ReportScore(points, "LEADERBOARD_ID", (bool success) => {
+            Social.ReportScore(points, GPS.leaderboard_zones_cleared, (bool success) => {
+                if (success) GameState.instance.highestPostedZone = points;
             });
-            GameState.instance.highestPostedZone = points;
         }
         else
         {

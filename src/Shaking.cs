@@ -16,7 +16,7 @@ public class Shaking : MonoBehaviour {
 
 	public void ChangeRotation()
 	{
-		int num = Random.Range(-2, 2);
+		int num = Random.Range(0, 2);
 
 		if (num > 0)
 		{
@@ -44,7 +44,7 @@ public class Shaking : MonoBehaviour {
 			{
 				z = z + speedRotation * rotationDirection;
 				gameObject.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0,0,-maxRoration), Quaternion.Euler(0, 0, maxRoration), speedRotation*Time.deltaTime);
-				if (gameObject.transform.rotation.z <= (maxRoration))
+				if (z >= maxRoration)
 				{
 					rotationDirection = -1;
 				}
@@ -56,7 +56,7 @@ public class Shaking : MonoBehaviour {
 
                 z = z + speedRotation * rotationDirection*Time.deltaTime;
                 gameObject.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0, 0, maxRoration), Quaternion.Euler(0, 0, -maxRoration), speedRotation * Time.deltaTime);
-                if (gameObject.transform.rotation.z >= (-maxRoration))
+                if (z <= -maxRoration)
                 {
                     rotationDirection = 1;
                 }

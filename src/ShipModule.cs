@@ -30,10 +30,10 @@ public class ShipModule : MonoBehaviour {
                 feature.RecalculateStats();
                 if (feature.ability)
                 {
-                    description = feature.description;
+                    description += feature.description;
                 }
                 else {
-                    description = feature.description + " (+" + (feature.nextBonus) + "/"+ LocalizationText.GetText("lvl")+")";
+                    description += feature.description + " (+" + (feature.nextBonus) + "/"+ LocalizationText.GetText("lvl")+")";
                 }
             }
         }
@@ -56,19 +56,19 @@ public class ShipModule : MonoBehaviour {
 
     public void Review()
     {
+        description = string.Empty;
         if (GameState.instance.shipModuleState[shipModuleID].moduleLevel > 0)
         {
             foreach (Feature feature in featureList)
             {
                 feature.ReView();
-                description = string.Empty;
                 if (feature.ability)
                 {
-                    description = feature.description;
+                    description += feature.description;
                 }
                 else
                 {
-                    description = feature.description + " (+" + (feature.nextBonus) + "/" + LocalizationText.GetText("lvl") + ")";
+                    description += feature.description + " (+" + (feature.nextBonus) + "/" + LocalizationText.GetText("lvl") + ")";
                 }
             }
         }
@@ -77,7 +77,6 @@ public class ShipModule : MonoBehaviour {
             foreach (Feature feature in featureList)
             {
                 feature.ReView();
-                description = string.Empty;
                 description += feature.description;
             }
         }

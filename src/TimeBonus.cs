@@ -14,11 +14,11 @@ public class TimeBonus : Feature
     {
         float PrevTotalBonus = totalBonus;
         totalBonus = bonusPerLevel * level;
+        nextBonus = NumberFormater.FormatNumber(bonusPerLevel);
         if (level > 0)
         {
             description = LocalizationText.GetText("TimeBonus") + ": <b>+" +
                           NumberFormater.FormatNumber(totalBonus) + "</b> " +LocalizationText.GetText("sec");
-            nextBonus = NumberFormater.FormatNumber(bonusPerLevel);
         }
         else
         {

@@ -436,14 +436,15 @@ public class UiController : MonoBehaviour
        
         // Without sign-in, this only calls Authenticate and shows nothing. When signed in and
         // highestZone is above highestPostedZone, the score is reported first. The callback then
-        // records the posted zone and opens the board. Otherwise the board opens at once.
+        // records the posted zone if the report succeeded, and opens the board. Otherwise the
+        // board opens at once.
         if (PlayServices.instance.Authenticated)
         {
             if (GameState.instance.highestPostedZone < GameState.instance.highestZone)
             {
                 Social.ReportScore((long)GameState.instance.highestZone, GPS.leaderboard_zones_cleared, success =>
                 {
-                    GameState.instance.highestPostedZone = GameState.instance.highestZone;
+                    if (success) GameState.instance.highestPostedZone = GameState.instance.highestZone;
                     PlayServices.instance.ShowLeaderboardUI();
                 });  
             }

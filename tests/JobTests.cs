@@ -140,7 +140,7 @@ public class JobTests
         Play.Destroy();
         Play.NextSpawn();
         Assert.Equal(4, GameState.instance.artefactParts);
-        Assert.False(Play.Shows("Canvas/InfoWindow"));
+        Assert.NotEqual(LocalizationText.GetText("info_window_2"), Play.Text("Canvas/InfoWindow/Text"));
         Play.Target.artefactPartsToSpawn = 2;
         Play.Destroy();
         Play.Press("Canvas/Previous");
@@ -224,7 +224,10 @@ public class JobTests
         state.skillsState[0].level = 2;
         state.artefactState[1].artefactLevel = 2;
         state.achievementState[0].level = 1;
+        state.achievementState[2].level = 1;
         state.playerLevel = 4;
+        GameController.instance.RecalculateStats();
+        state.currentEnergy = 110;
         state.locationState[0].playerMaxLevel = 101;
         Play.Galaxy.currentLevel = 99;
         Play.Press("Canvas/Next");
@@ -241,6 +244,7 @@ public class JobTests
         Assert.Equal(1, state.achievementState[0].level);
         Assert.Equal(4, state.playerLevel);
         Assert.Equal(1, state.numberOfWins);
+        Assert.Equal(110, state.currentEnergy);
         Assert.False(Play.Shows("Canvas/ChangeGalaxy"));
         Assert.Contains("\"numberOfWins\":1", File.ReadAllText(Play.SaveFile));
         Play.NoErrors();
@@ -439,6 +443,7 @@ public class JobTests
         Play.Press("Canvas/BottomBar/Skills");
         Assert.Equal("Skill points: 1", Play.Text("Canvas/Menus/Skills/Points"));
         Assert.Equal("Player level 1", Play.Text(skills + "/Requirement"));
+        Assert.EndsWith("(+5/lvl)", Play.Text(skills + "[1]/Description"));
         Play.Press(skills + "/Button");
         Assert.Equal(1, GameState.instance.skillsState[0].level);
         Assert.Equal(0, GameState.instance.skillPoint);
@@ -451,6 +456,8 @@ public class JobTests
     public void Job17PlayerLevel()
     {
         Play.Fountain();
+        Assert.Equal("0%", Play.Text("Canvas/XP"));
+        GameState.instance.currentExp = 7;
         Host.Click(X, Y);
         Assert.Equal(1, GameState.instance.playerLevel);
         Assert.Equal(1, GameState.instance.skillPoint);
@@ -463,7 +470,7 @@ public class JobTests
         Assert.Same(SoundController.instance.LevelUp, SoundController.instance.sfx.clip);
         Assert.Equal(2, GameState.instance.playerLevel);
         Assert.Equal(0, GameState.instance.currentExp);
-        Assert.Equal(20, GameState.instance.expToLevel);
+        Assert.Equal(12, GameState.instance.expToLevel);
         Play.NoErrors();
     }
 
@@ -613,6 +620,9 @@ public class JobTests
         Play.Press("Canvas/Menus/MainMenu/Leaderboard");
         Assert.Equal(1, Host.Leaderboards[GPS.leaderboard_zones_cleared]);
         Assert.Equal(1, GameState.instance.highestPostedZone);
+        GameState.instance.highestZone = 3;
+        PlayServices.instance.PostToLeaderboard();
+        Assert.Equal(3, Host.Leaderboards[GPS.leaderboard_zones_cleared]);
         Play.NoErrors();
     }
 

@@ -19,15 +19,19 @@ public class RuleTests
             Assert.Equal(cases[i, 1], Play.Galaxy.locationToUse);
             Assert.Same(LocationController.instance.locationsDict[cases[i, 1]].transform, Play.Target.transform.parent);
         }
+        Play.Galaxy.planetLevel = 16;
+        Play.Press("Canvas/Previous");
+        Assert.Equal(6, Play.Galaxy.locationToUse);
+        Assert.False(Play.Shows("Canvas/ChangeGalaxy"));
         Play.NoErrors();
     }
 
     [Fact]
-    public void CreditValueIsHitPointsOverTwentyPlusOne()
+    public void CreditValueIsHitPointsOverTwentyPlusOneWholeBelowTenThousand()
     {
         Play.Fountain();
         Assert.Equal(3, Play.Target.maxHP);
-        Assert.Equal(1.15, Play.Target.planetCreditValue, 5);
+        Assert.Equal(1, Play.Target.planetCreditValue);
         Play.NoErrors();
     }
 
