@@ -42,7 +42,7 @@ public class LevelController : MonoBehaviour
     void Start()
     {
         instance = this;
-        GameState.instance.expToLevel = Mathf.Round(baseExp * Mathf.Pow(1.2f, GameState.instance.playerLevel - 1));
+        RecalculateEXPToLevel();
     }
 
     // Update is called once per frame
