@@ -62,7 +62,7 @@ public class AchievementWindow : Menu
             Achievement achievementStat = child.gameObject.GetComponent<Achievement>();
 
             GameObject newAchievement;
-            newAchievement = Instantiate(panelAchievement) as GameObject;
+            newAchievement = Instantiate(panelAchievement);
             newAchievement.transform.SetParent(achievementWindow.transform, false);
             RectTransform newPosition = newAchievement.GetComponent<RectTransform>();
 

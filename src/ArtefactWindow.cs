@@ -81,7 +81,7 @@ public class ArtefactWindow : Menu
             Artefact artefactStat = child.gameObject.GetComponent<Artefact>();
 
             GameObject newArtefact;
-            newArtefact = Instantiate(panelArtefact) as GameObject;
+            newArtefact = Instantiate(panelArtefact);
             newArtefact.transform.SetParent(artefactWindow.transform, false);
 
 

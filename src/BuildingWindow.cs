@@ -35,7 +35,7 @@ public class BuildingWindow : Menu
             Building buildingStat = child.gameObject.GetComponent<Building>();
 
             GameObject newBuilding;
-            newBuilding = Instantiate(panelBuilding) as GameObject;
+            newBuilding = Instantiate(panelBuilding);
             newBuilding.transform.SetParent(buildingWindow.transform, false);
 
             BuildingPanel newBuildingPanel = newBuilding.GetComponent<BuildingPanel>();

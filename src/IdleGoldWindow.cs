@@ -14,7 +14,7 @@ public class IdleGoldWindow : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        IdleGoldStat = (IdleFarming)idleGoldController.GetComponent<IdleFarming>();
+        IdleGoldStat = idleGoldController.GetComponent<IdleFarming>();
     }
 
     // Update is called once per frame

@@ -44,7 +44,7 @@ public class LocationWindow : Menu {
             Location locationStat = child.gameObject.GetComponent<Location>();
 
             GameObject newLocation;
-            newLocation = Instantiate(panelLocation) as GameObject;
+            newLocation = Instantiate(panelLocation);
             newLocation.transform.SetParent(locationWindow.transform, false);
 
             RectTransform newPosition = newLocation.GetComponent<RectTransform>();

@@ -17,11 +17,11 @@ public class MineBoost : Ability
 
         if (level > 0)
         {
-            description = LocalizationText.GetText("MiningPower")+"<b>" + ((object)NumberFormater.FormatPercent(mineBonus)).ToString() + "</b>"+ LocalizationText.GetText("for")+ duration.ToString() + " "+LocalizationText.GetText("sec")+" (+" + ((object)NumberFormater.FormatPercent(bonusPerLevel)).ToString() + " /" + LocalizationText.GetText("lvl") + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString() + " (+" + costPerlevel.ToString() + "/" + LocalizationText.GetText("lvl")  + ")";
+            description = LocalizationText.GetText("MiningPower")+"<b>" + NumberFormater.FormatPercent(mineBonus) + "</b>"+ LocalizationText.GetText("for")+ duration.ToString() + " "+LocalizationText.GetText("sec")+" (+" + NumberFormater.FormatPercent(bonusPerLevel) + " /" + LocalizationText.GetText("lvl") + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString() + " (+" + costPerlevel.ToString() + "/" + LocalizationText.GetText("lvl")  + ")";
         }
         else
         {
-            description = LocalizationText.GetText("MiningPower") + "<b>" + ((object)NumberFormater.FormatPercent(bonusPerLevel)).ToString() + "</b>" + LocalizationText.GetText("for") + duration.ToString() + " " + LocalizationText.GetText("sec") + " (+" + ((object)NumberFormater.FormatPercent(bonusPerLevel)).ToString() + " /" + LocalizationText.GetText("lvl")  + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString() + " (+" + costPerlevel.ToString() + "/" + LocalizationText.GetText("lvl") + ")";
+            description = LocalizationText.GetText("MiningPower") + "<b>" + NumberFormater.FormatPercent(bonusPerLevel) + "</b>" + LocalizationText.GetText("for") + duration.ToString() + " " + LocalizationText.GetText("sec") + " (+" + NumberFormater.FormatPercent(bonusPerLevel) + " /" + LocalizationText.GetText("lvl")  + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString() + " (+" + costPerlevel.ToString() + "/" + LocalizationText.GetText("lvl") + ")";
         }
     }    
 

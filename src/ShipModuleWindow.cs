@@ -65,7 +65,7 @@ public class ShipModuleWindow : Menu {
             ShipModule shipModuleStat = child.gameObject.GetComponent<ShipModule>();
 
             GameObject newShipModule;
-            newShipModule = Instantiate(panelShipModule) as GameObject;
+            newShipModule = Instantiate(panelShipModule);
             newShipModule.transform.SetParent(shipModuleWindow.transform, false);
             RectTransform newPosition = newShipModule.GetComponent<RectTransform>();
 

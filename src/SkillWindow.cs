@@ -72,7 +72,7 @@ public class SkillWindow : Menu {
             Skill skillStat = child.gameObject.GetComponent<Skill>();
 
             GameObject newSkill;
-            newSkill = Instantiate(panelSkill) as GameObject;
+            newSkill = Instantiate(panelSkill);
             newSkill.transform.SetParent(skillWindow.transform, false);
             RectTransform newPosition = newSkill.GetComponent<RectTransform>();
 
