@@ -115,7 +115,7 @@ public static class Scenes
         idle.factor = 1;
         GameObject click = Host.Prefab(Obj("ClickEffect", null));
         click.AddComponent<Click>().lifeTime = 0.3f;
-        LocationController locations = BuildLocations();
+        BuildLocations();
 
         UiController ui = Add<UiController>("UiController", null);
         GameObject canvas = Obj("Canvas", null);

@@ -46,7 +46,6 @@ public class BlackHoleLoc : Location
             GameState.instance.locationState[1].playerMaxLevel == 1) //если текущая локация Черная дыра
         {
             timeLeft = timeReturn - Time.time;
-            Text timeLeftText = UiController.instance.timeLeft.GetComponent<Text>();
             if (timeLeft <= 0)
             {
                 LocationController.instance.SelectLocation(0);

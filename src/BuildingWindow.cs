@@ -54,7 +54,6 @@ public class BuildingWindow : Menu
     {
         foreach (KeyValuePair<int, GameObject> pair in buildingWindows)
         {
-            Building building = GameController.instance.buildingsDict[pair.Key].gameObject.GetComponent<Building>();
             if (pair.Key > 0)
             {
                 if (GameState.instance.buildingsState[pair.Key-1].numberBuild>0)

@@ -175,7 +175,6 @@ public class Galaxy : Location
                 // are 0.1 s apart.
                 secondNext = Time.time + 0.5f;
                 UiController.instance.TimerShow(true);
-                Text timeLeftText = UiController.instance.timeLeft.GetComponent<Text>();
                 bossLevel = true;
             }
             else
@@ -188,7 +187,6 @@ public class Galaxy : Location
                     timeLeft = timeReturn - Time.time;
                     secondNext = Time.time + 0.5f;
                     UiController.instance.TimerShow(true);
-                    Text timeLeftText = UiController.instance.timeLeft.GetComponent<Text>();
                     bossLevel = true;
                 }
                 else

@@ -216,7 +216,6 @@ public class GameController : MonoBehaviour
             GameState.instance.improvementState[improvementID].level += 1;
             GameState.instance.creditTotal -= _improvement.currentPrice;
         }
-        Building _building = buildingsDict[_improvement.buildingID].GetComponent<Building>();
         RecalculateStats();
         Menu skillMenu = UiController.instance.menuDict[3].GetComponent<Menu>();
         skillMenu.ReView();

@@ -22,7 +22,6 @@ public class IncreaseBuildingCPS : Feature {
         }
         else
         {
-            Improvement improvementInfo = gameObject.GetComponent<Improvement>();
             description = LocalizationText.GetText("ModuleCPS") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatPercent(rate) + "</b>";
         }
     }

@@ -23,8 +23,6 @@ public class IncreaseBuildingMPS : Feature {
         }
         else
         {
-            Improvement improvementInfo = gameObject.GetComponent<Improvement>();
-            MinePerSecond building = GameController.instance.buildingsDict[improvementInfo.buildingID].GetComponent<MinePerSecond>();
             description = LocalizationText.GetText("ModuleDps") + " (<sprite=1>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatPercent(rate) + "</b>";
         }
 

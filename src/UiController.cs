@@ -415,7 +415,6 @@ public class UiController : MonoBehaviour
         GameObject go = ObjectPool.Spawn(clickAmountShown, clickAmountShown.transform.position, clickAmountShown.transform.rotation);
         DamageUi d = go.GetComponent<DamageUi>();
         d.OnStart();
-        RectTransform ctext = clickAmountShown.gameObject.GetComponent<RectTransform>();
 
         TextMeshProUGUI newtext = go.GetComponent<TextMeshProUGUI>();
         newtext.text = NumberFormater.FormatNumber(damage).ToString() + " <sprite=1>";
