@@ -23,7 +23,7 @@ public class AutoClicker : Ability {
             description = LocalizationText.GetText("AutoTap") + "<b>" + duration.ToString() + "</b> " + LocalizationText.GetText("sec") + " (+" + bonusPerLevel.ToString() + " /" + LocalizationText.GetText("lvl") + ")" + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString() + " (+" + costPerlevel.ToString() + "/" + LocalizationText.GetText("lvl") + ")";
         }
         else {
-            description = LocalizationText.GetText("AutoTap")+"<b>3</b> "+ LocalizationText.GetText("sec") + System.Environment.NewLine+ LocalizationText.GetText("Energy") + ": " + energyActivation.ToString(); ;
+            description = LocalizationText.GetText("AutoTap")+"<b>3</b> "+ LocalizationText.GetText("sec") + System.Environment.NewLine+ LocalizationText.GetText("Energy") + ": " + energyActivation.ToString();
         }
     }
 

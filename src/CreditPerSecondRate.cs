@@ -15,12 +15,12 @@ public class CreditPerSecondRate : Feature
 
         if (level > 0)
         {
-            description = description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>"  + NumberFormater.FormatPercent(totalBonus) + "</b>";
+            description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>"  + NumberFormater.FormatPercent(totalBonus) + "</b>";
             nextBonus = NumberFormater.FormatPercent(bonusPerLevel);
         }
         else
         {
-            description = description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatPercent(bonusPerLevel) + "</b>";
+            description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatPercent(bonusPerLevel) + "</b>";
         }
     }
 

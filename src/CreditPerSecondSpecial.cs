@@ -12,7 +12,7 @@ public class CreditPerSecondSpecial : Feature {
         double tmp = totalBonus;
 
         totalBonus = (2 * Mathf.Pow(level, 3) + 3 * (Mathf.Pow(level, 2) + level)) / 6;
-        description = description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +" + NumberFormater.FormatNumber(totalBonus);
+        description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +" + NumberFormater.FormatNumber(totalBonus);
 
         if (level > 0)
         {

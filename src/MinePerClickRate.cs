@@ -15,7 +15,7 @@ public class MinePerClickRate : Feature {
 
         if (level > 0)
         {
-            description = description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") + " (<sprite=1>/ " + LocalizationText.GetText("tap") + "): +<b>" + NumberFormater.FormatPercent(totalBonus) + "</b>";
+            description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") + " (<sprite=1>/ " + LocalizationText.GetText("tap") + "): +<b>" + NumberFormater.FormatPercent(totalBonus) + "</b>";
             nextBonus = NumberFormater.FormatPercent(bonusPerLevel);
         }
         else

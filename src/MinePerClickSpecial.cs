@@ -23,7 +23,7 @@ public class MinePerClickSpecial : Feature
         totalBonus = (2 * Mathf.Pow(level, 3) + 3 * (Mathf.Pow(level, 2) + level)) / 6;
         if (level > 0)
         {
-            description = description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") +
+            description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") +
                           " (<sprite=1>/ " + LocalizationText.GetText("tap") + "): +<b>" +
                           NumberFormater.FormatNumber(totalBonus * GameController.instance.mineRateUI) + "</b>";
             // This is the formula at level + 1 minus the formula at level, scaled by mineRateUI.
@@ -54,7 +54,7 @@ public class MinePerClickSpecial : Feature
     {
         if (level > 0)
         {
-            description = description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") +
+            description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") +
                           " (<sprite=1>/ " + LocalizationText.GetText("tap") + "): +<b>" +
                           NumberFormater.FormatNumber(totalBonus * GameController.instance.mineRateUI) + "</b>";
             nextBonus = NumberFormater.FormatNumber(GameController.instance.mineRateUI *

@@ -22,7 +22,7 @@ public class ShardRoot : Ability
         }
         else
         {
-            description =LocalizationText.GetText("ShardRoot") + "<b>" + bonusPerLevel.ToString()+ "</b>" + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString(); ;
+            description =LocalizationText.GetText("ShardRoot") + "<b>" + bonusPerLevel.ToString()+ "</b>" + System.Environment.NewLine + LocalizationText.GetText("Energy") + ": " + energyActivation.ToString();
         }
     }
 
