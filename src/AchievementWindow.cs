@@ -38,17 +38,17 @@ public class AchievementWindow : Menu
             Text newAchievementRequirement = findeText3.GetComponent<Text>();
             newAchievementRequirement.text = achievement.requirementAchievement;
 
-            GameObject findeText4 = window.Value.transform.Find("UpgradeButton").gameObject;
-            Text upgradeText = findeText4.GetComponentInChildren<Text>();
+            GameObject findeButton = window.Value.transform.Find("UpgradeButton").gameObject;
+            Text upgradeText = findeButton.GetComponentInChildren<Text>();
             upgradeText.text = LocalizationText.GetText("upgrade");
 
             if (achievement.upgradeAvailable)
             {
-                findeText4.SetActive(true);
+                findeButton.SetActive(true);
             }
             else
             {
-                findeText4.SetActive(false);
+                findeButton.SetActive(false);
             }
         }
 

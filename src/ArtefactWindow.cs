@@ -58,12 +58,12 @@ public class ArtefactWindow : Menu
                 TextMeshProUGUI artefactDesc = findeText2.GetComponent<TextMeshProUGUI>();
                 artefactDesc.text = artefact.description;
 
-                GameObject findeText3 = window.Value.transform.Find("Button").gameObject;
-                TextMeshProUGUI artefactButtonText = findeText3.GetComponentInChildren<TextMeshProUGUI>();
+                GameObject findeButton = window.Value.transform.Find("Button").gameObject;
+                TextMeshProUGUI artefactButtonText = findeButton.GetComponentInChildren<TextMeshProUGUI>();
                 artefactButtonText.text = artefact.currentPrice.ToString() + " <sprite=2>";
 
-                GameObject findeText4 = window.Value.transform.Find("Level").gameObject;
-                Text levelsText = findeText4.GetComponent<Text>();
+                GameObject findeText3 = window.Value.transform.Find("Level").gameObject;
+                Text levelsText = findeText3.GetComponent<Text>();
                 levelsText.text = GameState.instance.artefactState[window.Key].artefactLevel.ToString();
 
             }

@@ -9,7 +9,7 @@ public class CreditPerSecond : Feature
     public override void RecalculateStats()
     {
 
-        double tmp = totalBonus;
+        double prevTotalBonus = totalBonus;
 
         totalBonus = bonusPerLevel * level * bonusRate;
         nextBonus = NumberFormater.FormatNumber(bonusPerLevel * bonusRate * GameController.instance.creditRateUI);
@@ -22,7 +22,7 @@ public class CreditPerSecond : Feature
         {
             description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatNumber(bonusPerLevel * GameController.instance.creditRateUI) + "</b>";
         }
-        GameController.instance.InreaseCreditPerSecondAmount(tmp, totalBonus);
+        GameController.instance.InreaseCreditPerSecondAmount(prevTotalBonus, totalBonus);
         bonusRate = 1;
     }
 

@@ -7,10 +7,10 @@ public class CreditPerSecondRate : Feature
 
     public override void RecalculateStats()
     {
-        float tmp = totalBonus;
+        float prevTotalBonus = totalBonus;
 
         totalBonus = bonusPerLevel * level;
-        GameController.instance.InreaseCreditPerSecondAmountRate(tmp, totalBonus);
+        GameController.instance.InreaseCreditPerSecondAmountRate(prevTotalBonus, totalBonus);
 
 
         if (level > 0)

@@ -9,7 +9,7 @@ public class CreditPerSecondSpecial : Feature {
     public override void RecalculateStats()
     {
 
-        double tmp = totalBonus;
+        double prevTotalBonus = totalBonus;
 
         totalBonus = (2 * Mathf.Pow(level, 3) + 3 * (Mathf.Pow(level, 2) + level)) / 6;
         description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +" + NumberFormater.FormatNumber(totalBonus);
@@ -23,7 +23,7 @@ public class CreditPerSecondSpecial : Feature {
         {
             description = LocalizationText.GetText("Credits") + "/" + LocalizationText.GetText("sec") + " (<sprite=0>/ " + LocalizationText.GetText("sec") + "): +<b>" + NumberFormater.FormatNumber(3) + "</b>";
         }
-        GameController.instance.InreaseCreditPerSecondAmount(tmp, totalBonus);
+        GameController.instance.InreaseCreditPerSecondAmount(prevTotalBonus, totalBonus);
         bonusRate = 1;
     }
 

@@ -8,10 +8,10 @@ public class EnergyRegenFeature : Feature {
     public override void RecalculateStats()
     {
 
-        float tmp = totalBonus;
+        float prevTotalBonus = totalBonus;
 
         totalBonus = level * bonusPerLevel;
-        GameController.instance.IncreaseEnergyRegen(tmp, totalBonus);
+        GameController.instance.IncreaseEnergyRegen(prevTotalBonus, totalBonus);
 
 
         if (level > 0)

@@ -156,12 +156,12 @@ public class LocationController : MonoBehaviour {
         instance = this;
         foreach(Transform child in locations.transform)
         {
-            Location tmp = child.gameObject.GetComponent<Location>();
-            locationsDict.Add(tmp.locationID, tmp);
+            Location location = child.gameObject.GetComponent<Location>();
+            locationsDict.Add(location.locationID, location);
 
             LocationData data = new LocationData();
             data.playerMaxLevel = 1;
-            GameState.instance.locationState.Add(tmp.locationID, data);
+            GameState.instance.locationState.Add(location.locationID, data);
         }
     }
 

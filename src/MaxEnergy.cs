@@ -7,7 +7,7 @@ public class MaxEnergy : Feature {
 
     public override void RecalculateStats()
     {
-        float tmp = maxEnergyBonus;
+        float prevMaxEnergyBonus = maxEnergyBonus;
 
         maxEnergyBonus = bonusPerLevel * level;
 
@@ -20,7 +20,7 @@ public class MaxEnergy : Feature {
         {
             description = LocalizationText.GetText("Energy") + ": +<b>" + NumberFormater.FormatNumber(bonusPerLevel) + "</b> /lvl";
         }
-        GameController.instance.IncreaseMaxEnergy(tmp, maxEnergyBonus);
+        GameController.instance.IncreaseMaxEnergy(prevMaxEnergyBonus, maxEnergyBonus);
 
 
     }

@@ -9,7 +9,7 @@ public class MinePerClick : Feature {
     public override void RecalculateStats()
     {
 
-        double tmp = totalBonus;
+        double prevTotalBonus = totalBonus;
 
         totalBonus = bonusPerLevel * level;
 
@@ -22,7 +22,7 @@ public class MinePerClick : Feature {
         {
             description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") + " (<sprite=1>/ " + LocalizationText.GetText("tap") + "): +<b>" + NumberFormater.FormatNumber(bonusPerLevel * GameController.instance.mineRateUI) + "</b>";
         }
-        GameController.instance.IncreaseMineAmount(tmp, totalBonus);
+        GameController.instance.IncreaseMineAmount(prevTotalBonus, totalBonus);
 
 
     }

@@ -8,7 +8,7 @@ public class MinePerClickRate : Feature {
     public override void RecalculateStats()
     {
 
-        float tmp = totalBonus;
+        float prevTotalBonus = totalBonus;
 
         totalBonus = bonusPerLevel * level;
 
@@ -23,7 +23,7 @@ public class MinePerClickRate : Feature {
             description = LocalizationText.GetText("Damage") + "/" + LocalizationText.GetText("tap") + " (<sprite=1>/ " + LocalizationText.GetText("tap") + "): +<b>" + NumberFormater.FormatPercent(bonusPerLevel) + "</b>";
         }
 
-        GameController.instance.IncreaseMineRateBonus(tmp, totalBonus);
+        GameController.instance.IncreaseMineRateBonus(prevTotalBonus, totalBonus);
     }
 
     // Update is called once per frame

@@ -17,7 +17,7 @@ public class MinePerClickSpecial : Feature
         description = string.Empty;
         // Read before totalBonus is overwritten so IncreaseMineAmount receives both the previous
         // and the new total.
-        double PrevTotalBonus = totalBonus;
+        double prevTotalBonus = totalBonus;
         // Evaluates (2L³ + 3L² + 3L) / 6 in float: level 1 gives 8/6 ≈ 1.33, level 2 gives 34/6 ≈
         // 5.67 and level 3 gives 90/6 = 15.
         totalBonus = (2 * Mathf.Pow(level, 3) + 3 * (Mathf.Pow(level, 2) + level)) / 6;
@@ -43,7 +43,7 @@ public class MinePerClickSpecial : Feature
                           NumberFormater.FormatNumber(1) +
                           "</b>";
         }
-        GameController.instance.IncreaseMineAmount(PrevTotalBonus, totalBonus);
+        GameController.instance.IncreaseMineAmount(prevTotalBonus, totalBonus);
     }
 
     /// <summary>

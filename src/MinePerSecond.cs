@@ -17,7 +17,7 @@ public class MinePerSecond : Feature
     public override void RecalculateStats()
     {
         // Kept so the controller can be given both totals after the new one is computed.
-        double PrevTotalBonus = totalBonus;
+        double prevTotalBonus = totalBonus;
         // Example: bonusPerLevel 5, level 4 and bonusRate 2 give 40. A later call with the reset
         // rate of 1 gives 20.
         totalBonus = bonusPerLevel * level * bonusRate;
@@ -39,8 +39,8 @@ public class MinePerSecond : Feature
                           NumberFormater.FormatNumber(bonusPerLevel * bonusRate *
                                                       GameController.instance.minePerSecondRateUI) + "</b>";
         }
-        Debug.Log(PrevTotalBonus.ToString() + totalBonus.ToString() + transform.gameObject.name);
-        GameController.instance.IncreaseMinePerSecondAmount(PrevTotalBonus, totalBonus);
+        Debug.Log(prevTotalBonus.ToString() + totalBonus.ToString() + transform.gameObject.name);
+        GameController.instance.IncreaseMinePerSecondAmount(prevTotalBonus, totalBonus);
         // Reset after the controller call, so a rate set before RecalculateStats applies to that
         // one computation only.
         bonusRate = 1;

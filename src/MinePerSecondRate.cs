@@ -12,7 +12,7 @@ public class MinePerSecondRate : Feature
 
     public override void RecalculateStats()
     {
-        float PrevTotalBonus = totalBonus;
+        float prevTotalBonus = totalBonus;
         // Example: bonusPerLevel 0.05 at level 4 gives 0.2. The previous total is captured first
         // so the controller sees both.
         totalBonus = bonusPerLevel * level;
@@ -30,7 +30,7 @@ public class MinePerSecondRate : Feature
                           " (<sprite=1>/ " + LocalizationText.GetText("sec") + "): +<b>" +
                           NumberFormater.FormatPercent(bonusPerLevel) + "</b>";
         }
-        GameController.instance.IncreaseMinePerSecondRate(PrevTotalBonus, totalBonus);
+        GameController.instance.IncreaseMinePerSecondRate(prevTotalBonus, totalBonus);
     }
 
     void Update()

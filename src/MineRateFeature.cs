@@ -11,7 +11,7 @@ public class MineRateFeature : Feature
 
     public override void RecalculateStats()
     {
-        float PrevTotalBonus = totalBonus;
+        float prevTotalBonus = totalBonus;
         totalBonus = bonusPerLevel * level;
         if (level > 0)
         {
@@ -26,8 +26,8 @@ public class MineRateFeature : Feature
         }
         // The same old and new totals go to both the per-second rate and the mine rate bonus, so
         // one level of this feature raises both.
-        GameController.instance.IncreaseMinePerSecondRate(PrevTotalBonus, totalBonus);
-        GameController.instance.IncreaseMineRateBonus(PrevTotalBonus, totalBonus);
+        GameController.instance.IncreaseMinePerSecondRate(prevTotalBonus, totalBonus);
+        GameController.instance.IncreaseMineRateBonus(prevTotalBonus, totalBonus);
     }
 
     void Update()

@@ -12,7 +12,7 @@ public class ShardsNumber : Feature
 
     public override void RecalculateStats()
     {
-        float PrevTotalBonus = totalBonus;
+        float prevTotalBonus = totalBonus;
         totalBonus = bonusPerLevel * level;
         if (level > 0)
         {
@@ -25,7 +25,7 @@ public class ShardsNumber : Feature
             description = LocalizationText.GetText("BonusShards") + ": +<b>" +
                           NumberFormater.FormatNumber(bonusPerLevel) + "</b>";
         }
-        GameController.instance.IncreaseShardsNumber(PrevTotalBonus, totalBonus);
+        GameController.instance.IncreaseShardsNumber(prevTotalBonus, totalBonus);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class TimeBonus : Feature
 
     public override void RecalculateStats()
     {
-        float PrevTotalBonus = totalBonus;
+        float prevTotalBonus = totalBonus;
         totalBonus = bonusPerLevel * level;
         nextBonus = NumberFormater.FormatNumber(bonusPerLevel);
         if (level > 0)
@@ -25,7 +25,7 @@ public class TimeBonus : Feature
             description = LocalizationText.GetText("TimeBonus") + ": +<b>" +
                           NumberFormater.FormatNumber(totalBonus) + "</b> " + LocalizationText.GetText("sec");
         }
-        GameController.instance.IncreaseTimeBonus(PrevTotalBonus, totalBonus);
+        GameController.instance.IncreaseTimeBonus(prevTotalBonus, totalBonus);
     }
 
     /// <summary>

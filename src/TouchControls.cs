@@ -16,8 +16,8 @@ public class TouchControls : MonoBehaviour
     {
         if(Time.time > nextClick)
         {
-            GameObject clickI = ObjectPool.Spawn(click, position, click.transform.rotation);
-            Click newClick = clickI.GetComponent<Click>();
+            GameObject effect = ObjectPool.Spawn(click, position, click.transform.rotation);
+            Click newClick = effect.GetComponent<Click>();
             newClick.OnStart();
 
             nextClick = Time.time + clickRate;

@@ -13,7 +13,7 @@ public class TranferMPStoMPC : Feature
 
     public override void RecalculateStats()
     {
-        float PrevTotalBonus = totalBonus;
+        float prevTotalBonus = totalBonus;
         // Example: bonusPerLevel 0.01 at level 5 gives 0.05, which is shown through FormatPercent.
         totalBonus = level * bonusPerLevel;
         if (level > 0)
@@ -32,7 +32,7 @@ public class TranferMPStoMPC : Feature
                           NumberFormater.FormatPercent(bonusPerLevel) + "</b>" + LocalizationText.GetText("of") +
                           " (<sprite=1>/ " + LocalizationText.GetText("sec") + ")";
         }
-        GameController.instance.IncreaseMPSTransfer(PrevTotalBonus, totalBonus);
+        GameController.instance.IncreaseMPSTransfer(prevTotalBonus, totalBonus);
     }
 
     void Update()

@@ -15,7 +15,7 @@ public class TransferCPStoMPC : Feature
     {
         // Captured before the update so the controller gets both the previous and the new
         // percentage.
-        float PrevtotalBonus = totalBonus;
+        float prevTotalBonus = totalBonus;
         totalBonus = level * bonusPerLevel;
         if (level > 0)
         {
@@ -34,7 +34,7 @@ public class TransferCPStoMPC : Feature
                           NumberFormater.FormatPercent(bonusPerLevel) + "</b>" + LocalizationText.GetText("of") +
                           " (<sprite=0>/ " + LocalizationText.GetText("sec") + ")";
         }
-        GameController.instance.IncreaseCPSTransfer(PrevtotalBonus, totalBonus);
+        GameController.instance.IncreaseCPSTransfer(prevTotalBonus, totalBonus);
     }
 
     void Update()

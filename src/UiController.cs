@@ -285,8 +285,8 @@ public class UiController : MonoBehaviour
         {
             Text hpText = currentHP.GetComponent<Text>();
             Planet targetScript = LocationController.instance.mainTarget.GetComponent<Planet>();
-            Text SOType = spaceObjectName.GetComponent<Text>();
-            SOType.text = targetScript.nameToShow;
+            Text nameText = spaceObjectName.GetComponent<Text>();
+            nameText.text = targetScript.nameToShow;
             hpText.text = (NumberFormater.FormatNumber(targetScript.currentHP)).ToString();
 
 
