@@ -22,7 +22,6 @@ public class ArtefactWindow : Menu
     
     public override void ReView()
     {
-        float opennedArtefactWindow = 0;
         menuName.text = LocalizationText.GetText("ArtefactMenuName") + GameState.instance.artefactParts.ToString();
         assembleText.text = LocalizationText.GetText("ArtefactAssemble");
 
@@ -41,7 +40,6 @@ public class ArtefactWindow : Menu
         {
             if (GameState.instance.artefactState[window.Key].artefactLevel>0)
             {
-                opennedArtefactWindow++;
                 if (!artefactWindows[window.Key].activeSelf)
                 {
                     artefactWindows[window.Key].SetActive(true);
