@@ -14,7 +14,7 @@ public class JobTests
     static GameObject FirstShard() => LocationController.instance.activeShards.First(s => s.GetComponent<Shard>() != null);
 
     [Fact]
-    public void Job01StartMenu()
+    public void StartMenu()
     {
         Play.Start(0);
         Play.Press("Canvas/Menu/Credits");
@@ -42,7 +42,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02MineByClick()
+    public void MineByClick()
     {
         Play.Fountain();
         double hp = Play.Target.currentHP;
@@ -60,7 +60,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03MineByTouch()
+    public void MineByTouch()
     {
         Play.Fountain();
         double hp = Play.Target.currentHP;
@@ -76,7 +76,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04DestroySpaceObject()
+    public void DestroySpaceObject()
     {
         Play.Fountain();
         Planet planet = Play.Target;
@@ -99,7 +99,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05CollectShards()
+    public void CollectShards()
     {
         Play.Fountain();
         Play.Destroy();
@@ -125,7 +125,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06CollectArtefactPiece()
+    public void CollectArtefactPiece()
     {
         Play.Fountain();
         Play.Target.artefactPartsToSpawn = 2;
@@ -150,7 +150,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07LevelArrows()
+    public void LevelArrows()
     {
         Play.Fountain();
         Play.Destroy();
@@ -172,7 +172,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08BossLevels()
+    public void BossLevels()
     {
         Play.Fountain();
         GameState.instance.locationState[0].playerMaxLevel = 20;
@@ -213,7 +213,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09NextGalaxy()
+    public void NextGalaxy()
     {
         Play.Fountain();
         GameState state = GameState.instance;
@@ -251,7 +251,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10Locations()
+    public void Locations()
     {
         Play.Fountain();
         const string panels = "Canvas/Menus/Locations/List/PanelLocation(Clone)";
@@ -281,7 +281,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11PassiveIncome()
+    public void PassiveIncome()
     {
         Play.Fountain();
         GameState.instance.creditTotal = 30;
@@ -304,7 +304,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12Buildings()
+    public void BuyBuildings()
     {
         Play.Fountain();
         Play.Press("Canvas/BottomBar/Buildings");
@@ -323,7 +323,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13Improvements()
+    public void Improvements()
     {
         Play.Fountain();
         GameState.instance.creditTotal = 100;
@@ -347,7 +347,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14ShipModules()
+    public void ShipModules()
     {
         Play.Fountain();
         GameState.instance.creditTotal = 100;
@@ -376,7 +376,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15Abilities()
+    public void Abilities()
     {
         Play.Fountain();
         Assert.False(Play.Shows("Canvas/Abilities/AutoTap"));
@@ -434,7 +434,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16Skills()
+    public void Skills()
     {
         Play.Fountain();
         const string skills = "Canvas/Menus/Skills/List/PanelSkill(Clone)";
@@ -453,7 +453,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17PlayerLevel()
+    public void PlayerLevel()
     {
         Play.Fountain();
         Assert.Equal("0%", Play.Text("Canvas/XP"));
@@ -475,7 +475,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18Achievements()
+    public void Achievements()
     {
         Play.Fountain();
         const string achievements = "Canvas/Menus/Achievements/List/PanelAchievement(Clone)";
@@ -501,7 +501,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19Artefacts()
+    public void Artefacts()
     {
         Play.Fountain();
         const string artefacts = "Canvas/Menus/Artefacts/List/PanelArtefact(Clone)";
@@ -523,7 +523,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20IdleEarnings()
+    public void IdleEarnings()
     {
         Play.Fountain();
         GameState.instance.buildingsState[1].numberBuild = 1;
@@ -537,7 +537,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job21SaveAndLoad()
+    public void SaveAndLoad()
     {
         Play.Fountain();
         GameState.instance.creditTotal = 42;
@@ -563,7 +563,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job22Language()
+    public void Language()
     {
         Play.Fountain();
         Play.Press("Canvas/BottomBar/Menu");
@@ -587,7 +587,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job23SoundAndMusic()
+    public void SoundAndMusic()
     {
         Play.Fountain();
         Play.Press("Canvas/BottomBar/Menu");
@@ -608,7 +608,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job24Leaderboard()
+    public void Leaderboard()
     {
         Play.Fountain();
         Play.Destroy();
@@ -627,7 +627,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job25Menus()
+    public void Menus()
     {
         Play.Fountain();
         Play.Press("Canvas/BottomBar/Buildings");
@@ -663,7 +663,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job26WebSite()
+    public void WebSite()
     {
         Play.Fountain();
         Play.Press("Canvas/BottomBar/Menu");
