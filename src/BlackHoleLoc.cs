@@ -6,7 +6,6 @@
  */
 using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class BlackHoleLoc : Location
 {
